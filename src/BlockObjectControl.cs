@@ -1,0 +1,141 @@
+using UnityEngine;
+using Holoville.HOTween;
+
+/// <summary>
+/// Roadside object that fades in from alpha 0, then moves to endPosition and grows, and destroys
+/// itself once the move tween completes.
+/// </summary>
+public class BlockObjectControl : MonoBehaviour {
+
+    public float delayInTime = 0f;
+    public float fadeInTime = 1f;
+    public float moveTime = 5f;
+    public float scaleTime = 2.5f;
+    public float moveDelayTime = 2f;
+    public float scaleDelayTime = 1f;
+    public Vector3 endPosition;
+
+    public ObjectType objType;
+
+    public enum ObjectType
+    {
+        Car = 0,
+        Star,
+        Heart,
+        Block
+    }
+
+    void Start () {
+    
+        // Starts at a tenth of full size so the later scale tween to 1.5 reads as the object
+        // approaching.
+        gameObject.transform.localScale = new Vector3(0.1f,0.1f,0.1f);
+        ShowMoveAction();
+    }
+    
+    // Update is called once per frame
+    void Update () {
+    }
+
+    void ShowMoveAction()
+    {
+        tk2dBaseSprite tmpColor = gameObject.GetComponent<tk2dBaseSprite>();
+        if(tmpColor) {
+            // Alpha is zeroed before the fade is scheduled so the object stays invisible during
+            // delayInTime.
+            tmpColor.color = new Color(tmpColor.color.r, tmpColor.color.g, tmpColor.color.b, 0);
+        } 
+
+
+        FadeIn();     
+    }
+
+    public void FadeIn()
+    {
+        // iTween drives a 0..1 value through OnUpdateTween; the move and scale only begin after
+        // this fade completes.
+        iTween.ValueTo(
+            gameObject, 
+            iTween.Hash(
+                "from", 0,
+                "to", 1,
+                "time", fadeInTime,
+                "delay", delayInTime,
+                "includeChildren", false,
+                "easetype", "linear",
+                "onupdate", "OnUpdateTween",
+                "looptype", "none",
+                "OnComplete", "FadeInComplete",
+                "onCompleteTarget", gameObject
+           )
+       );
+    }
+
+    void FadeInComplete()
+    {
+        BeginMoveAndScale();
+    }
+
+    /// <summary>
+    /// Both tweens use Yoyo with one loop, so each plays forward once; only the move tween destroys
+    /// the object.
+    /// </summary>
+    void BeginMoveAndScale()
+    {
+        TweenParms tweenParm = new TweenParms();
+        tweenParm.Prop("position", endPosition);
+        tweenParm.AutoKill(true); 
+        tweenParm.Ease(EaseType.Linear);
+        tweenParm.Loops(1, LoopType.Yoyo);
+        tweenParm.Delay(moveDelayTime);
+        tweenParm.OnComplete(MoveAndScaleComplete);
+        HOTween.To (transform, moveTime, tweenParm);
+
+        TweenParms tweenParm2 = new TweenParms();
+        tweenParm2.Prop("localScale", new Vector3(1.5f, 1.5f, 1.5f));
+        tweenParm2.AutoKill(true);  
+        tweenParm2.Ease(EaseType.Linear);
+        tweenParm2.Loops(1, LoopType.Yoyo);
+        tweenParm2.Delay(scaleDelayTime);
+        // The scale runs for a fixed 4 seconds and ignores scaleTime; if moveTime plus its delay
+        // ends first, the object is destroyed before the scale finishes.
+        HOTween.To (transform, 4f, tweenParm2);
+    }
+
+    void MoveAndScaleComplete()
+    {
+        Destroy(gameObject);
+    }
+
+    void OnUpdateTween(float value)
+    {
+        ChangeAlphaColor(gameObject, value);
+    }
+
+
+    /// <summary>
+    /// Sets alpha recursively on this sprite and every descendant, so child sprites fade together
+    /// with the parent.
+    /// </summary>
+    void ChangeAlphaColor(GameObject g, float value){
+        tk2dBaseSprite tmpColor = g.GetComponent<tk2dBaseSprite>();
+        if(tmpColor) {
+            tmpColor.color = new Color(tmpColor.color.r, tmpColor.color.g, tmpColor.color.b,value);
+        }        
+
+
+        foreach(Transform tmpChild in g.transform) {
+            ChangeAlphaColor(tmpChild.gameObject,value);
+
+        }
+
+    }
+
+    /// <summary>
+    /// Invoked by name through SendMessage from RaceCarControl when the car collects a reward.
+    /// </summary>
+    void SetNoVisable()
+    {
+        GameUtility.changeTK2dSpriteAlphaColor(gameObject,0f);
+    }
+}

@@ -1,0 +1,56 @@
+using UnityEngine;
+using Holoville.HOTween;
+
+// 设置窗户
+public class TPSceneD8_SetWindowControl : MonoBehaviour {
+	public GameObject Dragger;
+	public GameObject SelectPanel;
+	public GameObject StartEffect;
+	
+	public delegate void EventHandler(GameObject e);
+	public event EventHandler OnEnd;
+	
+	public void Awake() {
+		Dragger.SetActive(false);
+	}
+	
+	public void Action() {
+		this.gameObject.SetActive(true);
+		SelectPanel.SetActive(true);
+		// The select panel must have a child named "refPoint1" to give the dragger its start
+		// position.
+		Dragger.transform.position = SelectPanel.transform.FindChild("refPoint1").position;
+		Dragger.SetActive(true);
+	}
+	
+	public void HappenCollide(GameObject collider) {
+		GameObject overTarget = collider.GetComponent<Common_DragingEnable>().GetOverTarget();
+		if(overTarget != null) {
+			TweenParms tp = new TweenParms();
+			tp.Prop("position", overTarget.transform.position);
+			tp.Ease(EaseType.EaseOutCirc);
+			tp.Loops(1, LoopType.Yoyo);
+			tp.Delay(0);
+			// The target passed here is read back as parms[0] in CoverTargetOver.
+			tp.OnComplete(CoverTargetOver, overTarget);
+			HOTween.To(collider.transform, 0.5f, tp);
+			
+			collider.GetComponent<Common_DragingEnable>().RecoverSortingOrder();
+			// Removing the drag components means a placed window can't be dragged again or trigger
+			// a second drop.
+			Destroy(collider.GetComponent<tk2dUIDragItem>());
+			Destroy(collider.GetComponent<tk2dUIItem>());
+		}
+	}
+	
+	public void CoverTargetOver(TweenEvent e) {
+		GameObject overTarget = (e.parms as object[])[0] as GameObject;
+		
+		GameObject startEffect = (GameObject)Instantiate(StartEffect, overTarget.transform.position, overTarget.transform.rotation);
+		Destroy(overTarget);
+		
+		if(OnEnd != null) {
+			OnEnd(this.gameObject);
+		}
+	}
+}
