@@ -6,7 +6,7 @@ using MiniJSON_New;
 /// Builds a body-part matching round from a JSON resource: "group1" lists rounds as "|"-separated
 /// part keys, "parts" maps each key to its settings.
 /// </summary>
-public class FH_BodyPartsInit : MonoBehaviour
+public class BodyPartsInit : MonoBehaviour
 {
 
 	public GameObject bodyPart_Prefab;

@@ -1,0 +1,65 @@
+// What the scene builders share: objects with the names the scripts find, touchable items, placeholder art.
+using UnityEngine;
+
+public static class Build
+{
+	public static GameObject Obj(string name, GameObject parent = null, float x = 0, float y = 0)
+	{
+		var go = new GameObject(name);
+		if (parent != null) go.transform.SetParent(parent.transform, false);
+		go.transform.localPosition = new Vector3(x, y, 0);
+		return go;
+	}
+
+	// A prefab that the scripts instantiate: outside the scene until copied.
+	public static GameObject Prefab(string name)
+	{
+		return Engine.Prefab(name);
+	}
+
+	// A touchable item: a collider, and a tk2dUIItem that sends its click message to the target.
+	public static GameObject Button(string name, GameObject target, string click, GameObject parent = null, float x = 0, float y = 0)
+	{
+		GameObject go = Obj(name, parent, x, y);
+		go.AddComponent<BoxCollider>();
+		var item = go.AddComponent<tk2dUIItem>();
+		item.sendMessageTarget = target;
+		item.SendMessageOnClickMethodName = click;
+		return go;
+	}
+
+	public static AudioClip Clip(string path)
+	{
+		return (AudioClip)Resources.Load(path, typeof(AudioClip));
+	}
+
+	public static Sprite Sprite(string name)
+	{
+		return new Sprite(name);
+	}
+
+	// The camera that the settings broadcast through; a scene's objects hang under it.
+	public static GameObject Camera()
+	{
+		GameObject camera = Obj("tk2dCamera");
+		camera.AddComponent<Camera>();
+		return camera;
+	}
+
+	// The voice of a game scene: GuiderSoundControl on "GuiderSound".
+	public static GuiderSoundControl Guider(GameObject parent)
+	{
+		return Obj("GuiderSound", parent).AddComponent<GuiderSoundControl>();
+	}
+
+	// The praise at the end of a game, which goes on to the next level's scene.
+	public static SayEncourageForEndGame Praise(GameObject parent, params string[] finishSounds)
+	{
+		GameObject go = Obj("SayEncourage", parent);
+		go.AddComponent<AudioSource>();
+		var say = go.AddComponent<SayEncourageForEndGame>();
+		say.middleCenter = go.transform;
+		say.finishGameSounds = System.Array.ConvertAll(finishSounds, Clip);
+		return say;
+	}
+}
