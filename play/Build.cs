@@ -62,4 +62,13 @@ public static class Build
 		say.finishGameSounds = System.Array.ConvertAll(finishSounds, Clip);
 		return say;
 	}
+
+	// The ads control that a game scene holds (it names itself BannerControl), with its backdrop.
+	public static AdsBannerControl_Android Ads(GameObject parent)
+	{
+		Obj("AdsBannerBg", parent);
+		var ads = Obj("AdsControl", parent).AddComponent<AdsBannerControl_Android>();
+		ads.canShowInterstitialAds = true;
+		return ads;
+	}
 }
