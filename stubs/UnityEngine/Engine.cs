@@ -35,7 +35,7 @@ namespace UnityEngine
 		static List<Object> destroyQueue = new List<Object>();
 		static HashSet<Tuple<Object, Object>> contacts = new HashSet<Tuple<Object, Object>>();
 		static string pendingLevel;
-		static bool inFrame, building;
+		static bool building;
 		static GameObject held;
 
 		internal class Invocation { public MonoBehaviour owner; public string method; public float at, rate; }
@@ -53,9 +53,10 @@ namespace UnityEngine
 			foreach (GameObject go in AllObjects().ToList()) go.destroyed = true;
 			roots.Clear(); coroutines.Clear(); invokes.Clear(); pendingStarts.Clear(); timedDestroys.Clear(); destroyQueue.Clear(); contacts.Clear();
 			ResourceAssets.Clear(); Output.Clear(); Errors.Clear();
-			pendingLevel = null; inFrame = building = false; held = null;
+			pendingLevel = null; building = false; held = null;
 			Time.time = 0; Time.frameCount = 0; Time.timeScale = 1;
 			Application.loadedLevelName = "";
+			Screen.width = 1024; Screen.height = 768;
 			Input.Clear();
 		}
 
@@ -299,10 +300,10 @@ namespace UnityEngine
 		}
 
 		// ---- scenes ----
+		// A load ends the frame: it happens once the current (or next) frame is over.
 		internal static void LoadLevel(string name)
 		{
-			if (inFrame) pendingLevel = name;
-			else LoadNow(name);
+			pendingLevel = name;
 		}
 
 		public static void LoadNow(string name)
@@ -377,7 +378,6 @@ namespace UnityEngine
 		// ---- the frame ----
 		public static void Frame()
 		{
-			inFrame = true;
 			Time.frameCount++;
 			Time.deltaTime = FrameTime * Time.timeScale;
 			Time.time += Time.deltaTime;
@@ -395,7 +395,6 @@ namespace UnityEngine
 			RunInvokes();
 			foreach (MonoBehaviour mb in Running()) Call(mb, "LateUpdate", null);
 			Input.EndFrame();
-			inFrame = false;
 			foreach (var pair in timedDestroys.ToList()) if (pair.Value <= Time.time) { timedDestroys.Remove(pair); destroyQueue.Add(pair.Key); }
 			foreach (Object o in destroyQueue.ToList()) DestroyNow(o);
 			destroyQueue.Clear();
