@@ -7,7 +7,6 @@ public class CT_B2_GameControl : MonoBehaviour
 {
 	public int step = 3;
 	public GameObject[] troats;
-	public GameObject awardObject;
 	public AudioClip gameStartSound;
 
 	private AudioSource myAudioSource;
@@ -37,7 +36,6 @@ public class CT_B2_GameControl : MonoBehaviour
 		if (step - 3 < troats.Length) {
 			Invoke("ShowNextTroat", 1);
 		} else {
-			awardObject.SetActive(true);
 			FindObjectOfType<SayEncourageForEndGame>().Ready();
 		}
 	}

@@ -17,7 +17,7 @@ public class CT_B3_GameControl : MonoBehaviour {
 	
 	void Start () {
 			GlobalVariable.LevelInitSettingData();//initialization 		
-            GameManager.Instance().SaveHasGoneToNewGameFlag("FH");	
+            GameManager.Instance().SaveHasGoneToNewGameFlag("CT1");	
 			myAudioSource = gameObject.GetComponent<AudioSource>();
 			myAudioSource.spatialBlend = 0;	
 			Invoke("SoundFirst",1);

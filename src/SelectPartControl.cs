@@ -21,9 +21,7 @@ public class SelectPartControl : SelectObjectControl
 		transform.localScale = new Vector3(initScale, initScale, 1);
 		fontObject.transform.localPosition = new Vector3(textOffsetX, textOffsetY, fontObject.transform.localPosition.z);
 		fontObject.transform.localScale = new Vector3(textScale, textScale, 1);
-		tk2dTextMesh textMesh = fontObject.GetComponentInChildren<tk2dTextMesh>();
-		textMesh.text = cn_text;
-		textMesh.Commit();
+		GameUtility.changeTK2dText(fontObject, cn_text);
 	}
 
 	protected override void PickUp()
