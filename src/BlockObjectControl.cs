@@ -97,9 +97,8 @@ public class BlockObjectControl : MonoBehaviour {
         tweenParm2.Ease(EaseType.Linear);
         tweenParm2.Loops(1, LoopType.Yoyo);
         tweenParm2.Delay(scaleDelayTime);
-        // The scale runs for a fixed 4 seconds and ignores scaleTime; if moveTime plus its delay
-        // ends first, the object is destroyed before the scale finishes.
-        HOTween.To (transform, 4f, tweenParm2);
+        // If moveTime plus its delay ends first, the object is destroyed before the scale finishes.
+        HOTween.To (transform, scaleTime, tweenParm2);
     }
 
     void MoveAndScaleComplete()

@@ -95,6 +95,7 @@ public class GameSceneTP_B4 : MonoBehaviour
 			
 		}else{
 			Debug.Log("Try Again!");
+			hasPlacedWrongCount = hasPlacedWrongCount + 1;
 			
 			// On a wrong pick the right window is shown, then after 1 s PlayAgain reshuffles so
 			// the answer moves.

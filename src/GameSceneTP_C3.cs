@@ -286,11 +286,10 @@ public class GameSceneTP_C3: MonoBehaviour
 	void CreateBlock()
 	{
 		
-		// The int Range excludes its upper bound, so the last entries of blockObjects and
-		// refPoints_end are never picked here.
-		int blockIdx = UnityEngine.Random.Range(0,blockObjects.Length-1);
+		// The int Range excludes its upper bound, so the full lengths let every entry be picked.
+		int blockIdx = UnityEngine.Random.Range(0,blockObjects.Length);
 		int orgiObjectIdx = UnityEngine.Random.Range(0,refPoints_begin.Length);
-		int toPosIdx = UnityEngine.Random.Range(0,refPoints_end.Length-1);
+		int toPosIdx = UnityEngine.Random.Range(0,refPoints_end.Length);
 
 		Vector3 currentPosition = refPoints_begin[orgiObjectIdx].transform.position;
 		
@@ -314,7 +313,7 @@ public class GameSceneTP_C3: MonoBehaviour
 		float scaleDelayTime = 0f;
 		float moveDelayTime = 0f;
 
-		if(objContrl.objType == BlockObjectControl.ObjectType.CarBlock)
+		if(objContrl.objType == BlockObjectControl.ObjectType.Car)
 		{
 			objName = "blockCar" + lr;
 			PlaySound("Sounds/RaceCar/raceGroup");

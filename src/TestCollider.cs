@@ -16,11 +16,7 @@ public class TestCollider : MonoBehaviour {
 	
 	}
 	
-	/// <summary>
-	/// Unity calls only methods with its exact names, so this one only runs if something calls it
-	/// directly.
-	/// </summary>
-	void OnTiggerEnter2D(Collider other) {
+	void OnTriggerEnter2D(Collider2D other) {
 		Debug.Log("碰撞到的物体的名字是：" + other.gameObject.name);
 	}
 }
