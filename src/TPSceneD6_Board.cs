@@ -244,9 +244,8 @@ public class TPSceneD6_Board : MonoBehaviour
 			SoundManager.PlaySFX(SoundChooseBingo, false, 0);
 		}
 
-		// Selector only reaches 0 after the third correct pick has been removed. Finishing this
-		// callback for that pick raises OnEnd once.
-		if(this.Selector.Count == 0 && OnEnd != null)
+		// Only the last of the three ticks to show raises OnEnd, however fast they were picked.
+		if(this.checker01.activeSelf && this.checker02.activeSelf && this.checker03.activeSelf && OnEnd != null)
 			OnEnd(gameObject);
 	}
 }

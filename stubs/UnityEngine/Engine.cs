@@ -411,8 +411,11 @@ namespace UnityEngine
 		// ---- the pointer: what a finger on the screen does ----
 		public static void Press(GameObject go)
 		{
-			held = go;
 			Input.Set(go.transform.position, true);
+			// A touch finds an object through its colliders: one whose colliders are all disabled is not hit.
+			var c3 = go.GetComponents<Collider>(); var c2 = go.GetComponents<Collider2D>();
+			if (c3.Length + c2.Length > 0 && !c3.Any(c => c.enabled) && !c2.Any(c => c.enabled)) return;
+			held = go;
 			foreach (IPointerTarget t in Targets(go)) t.OnPointerDown();
 			if (HasCollider(go)) go.SendMessage("OnMouseDown", null, SendMessageOptions.DontRequireReceiver);
 		}
