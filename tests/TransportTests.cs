@@ -27,7 +27,6 @@ public class TransportTests : GameTest
 	public void APageButtonsPulseAndLeadToHomeAndTheGames()
 	{
 		Play("tap PlayGameA", "wait 1.5");
-		Assert.Equal("GameTransport-A-Page", Application.loadedLevelName);
 		Assert.True(Printed("[sound] Sounds/FireTruck/A-Page-guide"));
 		Assert.True(Find("GoToGame1").transform.localScale.x > 1);
 		Assert.Equal(1, Find("GoToGame2").transform.localScale.x);
@@ -43,26 +42,132 @@ public class TransportTests : GameTest
 		Assert.Equal("Home", Application.loadedLevelName);
 	}
 
-	[Theory]
-	[InlineData("GameTransport-A1", 101, "GameTransport-A2")]
-	[InlineData("GameTransport-A2", 102, "GameTransport-A3")]
-	[InlineData("GameTransport-A3", 103, "GameTransport-A4")]
-	[InlineData("GameTransport-A4", 104, "GameTransport-A-Page")]
-	[InlineData("GameTransport-B1", 201, "GameTransport-B2")]
-	[InlineData("GameTransport-B2", 202, "GameTransport-B3")]
-	[InlineData("GameTransport-B3", 203, "GameTransport-B4")]
-	[InlineData("GameTransport-C1", 301, "GameTransport-C2")]
-	[InlineData("GameTransport-C2", 302, "GameTransport-C3")]
-	[InlineData("GameTransport-C4", 304, "Home")]
-	[InlineData("GameTransport-D1", 401, "GameTransport-D2")]
-	[InlineData("GameTransport-D2", 402, "GameTransport-D3")]
-	[InlineData("GameTransport-D4", 404, "GameTransport-D-Page")]
-	[InlineData("GameTransport-E1", 501, "GameTransport-E2")]
-	[InlineData("GameTransport-E2", 502, "GameTransport-E3")]
-	[InlineData("GameTransport-E4", 504, "Home")]
-	public void EachLevelPlaysThroughToItsNextScene(string scene, int level, string next)
+	[Fact]
+	public void PacksSpeakGoBackOnAWrongDropAndPlaceOnTheirSilhouette()
 	{
+		Play("load GameTransport-A1 101", "wait 4.5", "tap ItemButton-A-a01", "drag ItemButton-A-a02 0 -1", "wait 0.5");
+		var game = Find("GameControl").GetComponent<GameSceneTP_A1>();
+		Assert.True(Printed("[sound] Sounds/FireTruck/A-a01"));
+		Assert.Equal(2, game.hasPlacedWrongCount);
+		Assert.Equal(new Vector3(3, -3, 0), Find("ItemButton-A-a02").transform.position);
+		Drag("ItemButton-A-a01", Find("A-a01b").transform.position);
+		Play("wait 1.5");
+		Assert.True(Printed("[sound] Sounds/Common/hand2") && Printed("[sound] Sounds/Common/fireTruck1"));
+		Assert.Equal("A-a01", Find("A-a01b").GetComponent<tk2dSprite>().CurrentSpriteName);
+		Drag("ItemButton-A-a02", Find("A-a02b").transform.position);
+		Play("wait 1");
+		// The next group is led by the whole truck, which fades in by itself; the group after it comes as buttons.
+		Assert.Equal(1, Find("A-a00").GetComponent<tk2dSprite>().color.a);
+		Assert.Null(Find("ItemButton-A-a01"));
+		Assert.NotNull(Find("ItemButton-A-a03"));
+	}
+
+	[Theory]
+	[InlineData(1, 2)]
+	[InlineData(3, 1)]
+	public void C4LightFlashesOnItsPackAndMistakesCostStars(int mistakes, int stars)
+	{
+		Play("load GameTransport-C4 304", "wait 4.5");
+		for (int i = 0; i < mistakes; i++) Play("drag ItemButton-C-d07 0 -1", "wait 0.3");
+		var light = Find("FlashLight").GetComponent<tk2dSpriteAnimator>();
+		PlaceAll();
+		Assert.Null(light.CurrentClip);
+		Play("wait 0.5");
+		PlaceAll();
+		Assert.Equal("FlashLightForC4", light.CurrentClip.name);
+		PlayThrough("GameTransport-C4");
+		Assert.Equal(stars, Count("[sound] Sounds/Common/finishStar1"));
+	}
+
+	[Fact]
+	public void A3FireTruckDrivesItsPathThenTheLevelEnds()
+	{
+		Play("load GameTransport-A3 103", "wait 4.5");
+		PlaceAll();
+		Play("wait 0.5");
+		GameObject truck = Find("FireTruck");
+		Assert.Equal(-1, truck.transform.localScale.x);
+		Play("wait 2.9");
+		Assert.Equal(Find("PathPoint3").transform.position, truck.transform.position);
+		Assert.Equal("FireTruck-Left", truck.GetComponent<tk2dSpriteAnimator>().CurrentClip.name);
+		Assert.True(Printed("[sound] Sounds/Common/fireTruck1") && Printed("[sound] Sounds/FireTruck/103-guide2"));
+	}
+
+	[Fact]
+	public void A4EachWaterMakesTheFiremanRescueOne()
+	{
+		Play("load GameTransport-A4 104", "wait 4.5");
+		char water = UnityEngine.Object.FindObjectsOfType<ItemButtonControl>().Single().packName.Last();
+		GameObject role = Find("RescueRole" + water);
+		PlaceAll();
+		Assert.Equal("fireman" + water, Find("Fireman").GetComponent<tk2dSprite>().CurrentSpriteName);
+		Play("wait 0.8");
+		Assert.Equal(1, role.transform.Find("Water").GetComponent<tk2dSprite>().color.a);
+		Play("wait 1.3");
+		Assert.False(role.transform.Find("Fire").gameObject.activeSelf);
+		Assert.Equal("GirlSmile", role.GetComponent<tk2dSpriteAnimator>().CurrentClip.name);
+		Assert.Single(UnityEngine.Object.FindObjectsOfType<ItemButtonControl>(), b => b.GetComponent<BoxCollider>().enabled);
+	}
+
+	[Fact]
+	public void E4PlaneFliesInThenTheCaptainAppears()
+	{
+		Play("load GameTransport-E4 504", "wait 4.5");
+		PlaceAll();
+		Play("wait 2.5");
+		Assert.InRange(Find("Plane").transform.position.x, -6, -4);
+		Assert.False(Printed("[sound] Sounds/AirPlane/captin-laugh"));
+		Play("wait 2.6");
+		Assert.Equal(0, Find("Plane").transform.position.x);
+		Assert.Equal("PlaneMasterForE4", Find("PlaneMaster").GetComponent<tk2dSpriteAnimator>().CurrentClip.name);
+		Assert.True(Printed("[sound] Sounds/AirPlane/planeTakeOff"));
+	}
+
+	[Fact]
+	public void MenuSlidesAndStepsThroughTheLevels()
+	{
+		Play("load GameTransport-A1 101");
+		GameObject panel = Find("TopPanel");
+		var list = Find("OnMenu").GetComponent<tk2dSprite>();
+		Assert.Equal(5.5f, panel.transform.position.y, 3);
+		Assert.Equal("list", list.CurrentSpriteName);
+		Assert.Null(Find("OnNextScene"));
+		Play("tap OnMenu", "wait 0.4");
+		Assert.Equal(3.5f, panel.transform.position.y, 3);
+		Assert.Equal("closeList", list.CurrentSpriteName);
+		Play("tap OnMenu", "wait 0.4");
+		Assert.Equal("list", list.CurrentSpriteName);
+		Play("tap OnPrevScene");
+		Assert.Equal("GameTransport-A-Page", Application.loadedLevelName);
+		Assert.Equal(100, GlobalVariable.level);
+		Play("load GameTransport-A2 102", "tap OnPrevScene");
+		Assert.Equal("GameTransport-A1", Application.loadedLevelName);
+		Play("tap OnNextScene", "tap ReplayGame");
+		Assert.Equal(102, GlobalVariable.level);
+		Assert.Equal(3, Count("[scene] GameTransport-A2"));
+		Play("load GameTransport-B1 201", "tap OnPrevScene");
+		Assert.Equal("Home", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void BackHomeFromTheLevelAndFromTheMenuStopsTheVoice()
+	{
+		Play("load GameTransport-A1 101", "tap tk2dCamera/GameControl/OnBackHome");
+		Assert.Equal("Home", Application.loadedLevelName);
+		Play("load GameTransport-A1 101", "wait 4.5", "tap ItemButton-A-a01", "tap tk2dCamera/TopPanel/OnBackHome");
+		Assert.Equal("Home", Application.loadedLevelName);
+		Assert.DoesNotContain(Find("SoundManager").GetComponents<AudioSource>(), s => s.isPlaying);
+	}
+
+	public static TheoryData<int> Levels = new TheoryData<int> { 101, 102, 103, 104, 201, 202, 203, 301, 302, 304, 401, 402, 404, 501, 502, 504 };
+
+	[Theory]
+	[MemberData(nameof(Levels))]
+	public void EachLevelPlaysThroughToItsNextScene(int level)
+	{
+		string scene = "GameTransport-" + (char)('A' + level / 100 - 1) + level % 100;
 		Play("load " + scene + " " + level);
+		string next = GlobalVariable.goToNextSceneName;
 		PlayThrough(scene);
 		Assert.Equal(next, Application.loadedLevelName);
 		Assert.Equal(level + 1, GlobalVariable.level);

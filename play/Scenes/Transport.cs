@@ -142,7 +142,7 @@ public static class TransportScenes
 		if (level == 304) Animator(Sprite("FlashLight", camera, 0, 3), "FlashLightForC4");
 		if (level == 504)
 		{
-			Sprite("Plane", camera, -10, 0);
+			Build.Obj("Plane", camera, -10, 0);
 			Build.Obj("PlaneStopPoint", camera, 0, 0);
 			Animator(Fading("PlaneMaster", camera, 1, 0), "PlaneMasterForE4");
 		}

@@ -34,7 +34,7 @@ public class iTween
 	public static void ScaleTo(GameObject target, Hashtable args) { Launch(target, "scale", args); }
 	public static void ValueTo(GameObject target, Hashtable args) { Launch(target, "value", args); }
 
-	// A new tween of the same kind on the same object replaces the running one.
+	// A new move or scale tween on the same object replaces the running one; value tweens run side by side.
 	static void Launch(GameObject go, string kind, Hashtable raw)
 	{
 		if (!driver || !driver.gameObject) {
@@ -47,7 +47,7 @@ public class iTween
 		foreach (DictionaryEntry e in raw) t.args[e.Key.ToString().ToLowerInvariant()] = e.Value;
 		if (t.args.ContainsKey("time")) t.time = Convert.ToSingle(t.args["time"]);
 		if (t.args.ContainsKey("delay")) t.delay = Convert.ToSingle(t.args["delay"]);
-		tweens.RemoveAll(o => o.go == go && o.kind == kind);
+		if (kind != "value") tweens.RemoveAll(o => o.go == go && o.kind == kind);
 		tweens.Add(t);
 	}
 
