@@ -49,6 +49,7 @@ public static class Host
 
 	static GameObject Named(string name)
 	{
+		Engine.RunStarts();
 		GameObject go = GameObject.Find(name);
 		if (go == null) Engine.Print("[host] no object " + name);
 		return go;

@@ -381,13 +381,7 @@ namespace UnityEngine
 			Time.frameCount++;
 			Time.deltaTime = FrameTime * Time.timeScale;
 			Time.time += Time.deltaTime;
-			foreach (Component c in pendingStarts.ToList())
-			{
-				pendingStarts.Remove(c);
-				if (c.destroyed || c.started || !c.live) continue;
-				c.started = true;
-				Call(c, "Start", null);
-			}
+			RunStarts();
 			foreach (MonoBehaviour mb in Running()) Call(mb, "FixedUpdate", null);
 			Physics.Step(contacts);
 			foreach (MonoBehaviour mb in Running()) Call(mb, "Update", null);
@@ -399,6 +393,18 @@ namespace UnityEngine
 			foreach (Object o in destroyQueue.ToList()) DestroyNow(o);
 			destroyQueue.Clear();
 			if (pendingLevel != null) LoadNow(pendingLevel);
+		}
+
+		// Start runs before a script's first frame: the scene is ready before a touch can reach it.
+		public static void RunStarts()
+		{
+			foreach (Component c in pendingStarts.ToList())
+			{
+				pendingStarts.Remove(c);
+				if (c.destroyed || c.started || !c.live) continue;
+				c.started = true;
+				Call(c, "Start", null);
+			}
 		}
 
 		public static void Run(float seconds)
