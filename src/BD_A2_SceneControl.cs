@@ -306,9 +306,7 @@ public class BD_A2_SceneControl : MonoBehaviour {
 
 		}else{
 			houseClone = Instantiate(houseObjects[0],positionTemp,transform.rotation)as GameObject;
-			// Random.Range with ints excludes the maximum, so the last sprite in the list is never
-			// picked.
-			int rnd = Random.Range(0,spritehouseObjects.Count-1);
+			int rnd = Random.Range(0,spritehouseObjects.Count);
 			SpriteRenderer houseSpriteRenderer = houseClone.GetComponent<SpriteRenderer>();
 			houseSpriteRenderer.sprite = spritehouseObjects[rnd];
 			houseClone.transform.localScale = new Vector3(0.1f,0.1f,0.1f);
@@ -358,7 +356,7 @@ public class BD_A2_SceneControl : MonoBehaviour {
 	void CreateRightHouse(){
 		Vector3 positionTemp = refPoints_beginR.transform.position;
 		GameObject houseClone = Instantiate(houseObjects[0],positionTemp,transform.rotation)as GameObject;
-		int rnd = Random.Range(0,spritehouseObjects.Count-1);
+		int rnd = Random.Range(0,spritehouseObjects.Count);
 		SpriteRenderer houseSpriteRenderer = houseClone.GetComponent<SpriteRenderer>();
 		houseSpriteRenderer.sprite = spritehouseObjects[rnd];
 		// Mirrored so right-side houses face the road.

@@ -430,9 +430,7 @@ public class BD_A3_SceneControl : MonoBehaviour {
 		Vector3 poseLeftHouse = refPoints_endL.transform.position;
 		GameObject houseObjInitLeft = null;
 		houseObjInitLeft	= Instantiate(houseObjects[0], poseLeftHouse, transform.rotation) as GameObject;
-		// The int Range upper bound is exclusive, so the last sprite in spritehouseObjects is
-		// never picked.
-		int houseRandomIndex = UnityEngine.Random.Range (0, spritehouseObjects.Count - 1);
+		int houseRandomIndex = UnityEngine.Random.Range (0, spritehouseObjects.Count);
 		SpriteRenderer sr = houseObjInitLeft.GetComponent<SpriteRenderer> ();
 		sr.sprite = spritehouseObjects [houseRandomIndex];
 		houseObjInitLeft.transform.localScale = new Vector3 (0.1f, 0.1f, 0.1f);
@@ -458,7 +456,7 @@ public class BD_A3_SceneControl : MonoBehaviour {
 		//创建一个 起始位置和 角度和大小和整个场景一样的对象
 		Vector3 poseRightHouse = refPoints_endR.transform.position;
 		GameObject houseObjInitRight	= Instantiate(houseObjects[0], poseRightHouse, transform.rotation) as GameObject;
-		int houseRandomIndex = UnityEngine.Random.Range (0, spritehouseObjects.Count - 1);
+		int houseRandomIndex = UnityEngine.Random.Range (0, spritehouseObjects.Count);
 		SpriteRenderer sr = houseObjInitRight.GetComponent<SpriteRenderer> ();
 		sr.sprite = spritehouseObjects [houseRandomIndex];
 		// Right-side houses are mirrored so they face the road like the left ones.

@@ -11,6 +11,8 @@ public class SelectPartControl : SelectObjectControl
 	public AudioClip speakSound;
 	public AudioClip effectSound;
 	public string animationName = string.Empty;
+	// Set on a part prefab that no game script of its own follows: the round moves on once all its parts are placed.
+	public bool countsRound = false;
 
 	// target: the name of the scene object the part belongs on; the label (fontObject) shows cn_text
 	// at the given offset and scale.
@@ -43,6 +45,13 @@ public class SelectPartControl : SelectObjectControl
 		Animator animator = GetComponent<Animator>();
 		if (animator && animationName != string.Empty) {
 			animator.Play(animationName);
+		}
+		if (countsRound) {
+			BodyPartsInit parts = FindObjectOfType<BodyPartsInit>();
+			if (++parts.cnt == parts.PlayCnt) {
+				parts.cnt = 0;
+				parts.Invoke("AddObject", 0.8f);
+			}
 		}
 	}
 }
