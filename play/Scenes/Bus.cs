@@ -80,14 +80,14 @@ public static class BusScenes
 		return go;
 	}
 
-	// The parts games: BodyPartsInit reads BodyParts/<scene>; targets k01.. wait above, the parts come in at two points.
+	// The parts games: BodyPartsInit reads Parts/<scene>; targets k01.. wait above, the parts come in at two points.
 	static GameObject Parts(string scene, params string[] parts)
 	{
 		GameObject camera = Build.Camera();
 		GameObject go = Build.Obj(scene + "_SceneControl", camera);
 		go.AddComponent<AudioSource>();
 		var init = go.AddComponent<BodyPartsInit>();
-		init.configDataName = "BodyParts/" + scene;
+		init.configDataName = "Parts/" + scene;
 		init.soundPathFolder = "BD_Sounds/" + scene;
 		init.spriteGroup1 = Sprites(parts);
 		init.partPanel = Build.Obj("PartPanel", camera);
