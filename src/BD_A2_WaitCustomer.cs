@@ -26,8 +26,6 @@ public class BD_A2_WaitCustomer : MonoBehaviour {
 
 	void Click_TakeOn()
 	{
-		// Boards only once the bus has halted at the stop.
-		if (gameControl.carState != BD_A2_SceneControl.CarState.Stop) return;
 		// Shortens the fade to 0.2 s before fading, so the passenger vanishes quickly on boarding.
 		GetComponent<FadeChangeControlForSprite>().fadeOutTime = 0.2f;
 		GetComponent<FadeChangeControlForSprite>().FadeOut();

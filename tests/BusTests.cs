@@ -43,9 +43,6 @@ public class BusTests : GameTest
 	{
 		Play("load BD_A2 902", "wait 2", "tap CarGo");
 		var a2 = Object.FindObjectOfType<BD_A2_SceneControl>();
-		Until(() => Find("BD_A2_Waiter1(Clone)") != null);
-		Play("tap BD_A2_Waiter1(Clone)");
-		Assert.Equal(0, a2.currentCustomerId);
 		foreach (string id in new[] { "1", "3", "4", "", "2", "7", "5", "6" })
 		{
 			Until(() => a2.carState == BD_A2_SceneControl.CarState.Stop);
