@@ -92,6 +92,8 @@ public class ShellTests : GameTest
 		Assert.Equal("settingTitle-sc", Find("settingTitle").GetComponent<tk2dSprite>().CurrentSpriteName);
 		Play("tap OnBackHome", "wait 1");
 		Assert.Equal("Home", Application.loadedLevelName);
+		Play("load GameTransport-A1 101", "wait 2");
+		Assert.False(Printed("[sound] Sounds/FireTruck/101-guide1"));
 	}
 
 	[Fact]
