@@ -611,14 +611,12 @@ public class AdsBannerControl_Android : MonoBehaviour
 				return;
 			}
 
-			// This picks by the banner network, not by interstitialAdsType, and a Baidu banner
-			// also reaches the else branch, so two networks may be asked to show.
-			if(GlobalVariable.normalAdsMobType == GlobalVariable.NormalAdsMobType.BaiduMob)
+			// Asks the one network that prepared the interstitial (interstitialAdsType).
+			if(GlobalVariable.interstitialAdsType == GlobalVariable.InterstitialAdsType.BaiduMob)
 			{
 				BaiduMobBindingAndroid.ShowInterstitialAd();
 			}
-
-			if(GlobalVariable.normalAdsMobType == GlobalVariable.NormalAdsMobType.MiMob)
+			else if(GlobalVariable.interstitialAdsType == GlobalVariable.InterstitialAdsType.MiMob)
 			{
 				MiMobBingingAndroid.ShowInterstitialAd();
 			}

@@ -1,0 +1,151 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+using SA.IOSNative.StoreKit;
+using UnityEngine;
+using Xunit;
+
+public class ServicesTests : GameTest
+{
+	// Loads and requests finish on the wall clock: run game time until done (bounded).
+	static void WaitUntil(Func<bool> done)
+	{
+		for (DateTime end = DateTime.Now.AddSeconds(20); !done() && DateTime.Now < end; Thread.Sleep(20)) Play("wait 0.1");
+	}
+
+	// The sum the open parent gate asks.
+	static int GateAnswer()
+	{
+		var m = Regex.Match(Engine.Output.FindLast(l => l.StartsWith("[dialog]")), @"(\d+) \+ (\d+) = \?");
+		return int.Parse(m.Groups[1].Value) + int.Parse(m.Groups[2].Value);
+	}
+
+	static UniWebView WebView() { return Find("ParentsZoneSceneControl").GetComponent<UniWebView>(); }
+
+	[Fact]
+	public void ParentsZoneLoadsItsLinkShowsBannersOnFailureAndTheViewOnSuccess()
+	{
+		Play("load ParentsZone");
+		string ln = GlobalVariable.GetOSLanguageSuffix();
+		Assert.Equal("http://parents-zone.example/index.php?c=parentsZone&m=home&ln=" + ln.Substring(1) + "&os=ipad&appId=YOUR_APPLE_APP_ID", WebView().url);
+		Assert.Equal("title" + ln, Find("title").GetComponent<tk2dSprite>().CurrentSpriteName);
+		WaitUntil(() => Find("banners") != null);
+		Assert.NotNull(Find("Banner1Click"));
+		string page = Path.Combine(Path.GetTempPath(), "parents-" + Guid.NewGuid() + ".html");
+		File.WriteAllText(page, "<html></html>");
+		WebView().url = new Uri(page).AbsoluteUri;
+		Play("tap ReLoadPage");
+		WaitUntil(() => Find("banners") == null);
+		File.Delete(page);
+		Assert.True(Printed("[webview] show " + new Uri(page).AbsoluteUri));
+	}
+
+	[Fact]
+	public void ParentsZonePageMessagesAndButtonsOpenTheirLinks()
+	{
+		Play("load ParentsZone", "send ParentsZoneSceneControl ReceivedMessage uniwebview://goToUrl?uri=a.example/x",
+			"send ParentsZoneSceneControl ReceivedMessage uniwebview://goToUrls?uri=b.example",
+			"send ParentsZoneSceneControl ReceivedMessage uniwebview://goToAppStore?appId=42", "tap RateUs", "tap GoToHomePage");
+		Assert.True(Printed("[url] http://a.example/x") && Printed("[url] https://b.example") && Printed("[url] itms-apps://itunes.com/app/id42"));
+		Assert.True(Printed("[url] itms-apps://itunes.apple.com/app/idYOUR_APPLE_APP_ID") && Printed("[url] http://www.galrolix.example"));
+		Play("tap FeedBack", "wait 0.5");
+		Assert.Equal("Feedback", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void ParentsZoneAsksBeforeBuyingAndLeavesTheStoreOnBack()
+	{
+		Play("load ParentsZone", "wait 0.2", "tap ShowLockAction", "answer Yes");
+		Assert.True(Printed("Yes"));
+		PaymentManager.Instance.LoadStore();
+		Play("wait 0.2");
+		Assert.Contains(Engine.Output, l => l.StartsWith("[dialog] StoreKit Init Failed"));
+		Play("tap OnBack", "wait 0.5");
+		Assert.Equal("Home", Application.loadedLevelName);
+		Assert.True(Printed("[webview] hide"));
+		Engine.Output.Clear();
+		PaymentManager.Instance.LoadStore();
+		Play("wait 0.2");
+		Assert.DoesNotContain(Engine.Output, l => l.StartsWith("[dialog]"));
+	}
+
+	// A new run whose loader asks url: no loader kept yet, and Home's prefab pointed at url before Start.
+	static void RunLoaderAgainst(string url)
+	{
+		AppConfigDataControl.IsHaveappConfigItem = false;
+		UnityEngine.Object.DestroyImmediate(Find("AppConfigDataItem"));
+		Engine.Output.Clear();
+		Engine.LoadNow("Home");
+		var loader = Find("AppConfigDataControl").GetComponent<AppConfigDataControl>().appConfigItemPrefab.GetComponent<LoadAppConfig>();
+		typeof(LoadAppConfig).GetField("url", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(loader, url);
+		WaitUntil(() => Printed("load app config fail") || Engine.Output.Exists(l => l.StartsWith("web configData:")));
+	}
+
+	static string FreeUrl()
+	{
+		var tcp = new TcpListener(IPAddress.Loopback, 0);
+		tcp.Start();
+		int port = ((IPEndPoint)tcp.LocalEndpoint).Port;
+		tcp.Stop();
+		return "http://127.0.0.1:" + port + "/";
+	}
+
+	[Fact]
+	public void AppConfigCachesAWebReplyOnceAndKeepsTheLoader()
+	{
+		string url = FreeUrl(), reply = "{\"GG\":\"1\",\"TC\":\"0\"}";
+		var http = new HttpListener();
+		http.Prefixes.Add(url);
+		http.Start();
+		try
+		{
+			http.GetContextAsync().ContinueWith(t => { byte[] b = Encoding.UTF8.GetBytes(reply); t.Result.Response.OutputStream.Write(b, 0, b.Length); t.Result.Response.Close(); });
+			RunLoaderAgainst(url);
+		}
+		finally { http.Close(); }
+		Assert.Equal(reply, PlayerPrefs.GetString("AppConfigData", ""));
+		Play("load Setting", "load Home", "wait 0.5");
+		Assert.Single(UnityEngine.Object.FindObjectsOfType<LoadAppConfig>());
+		Assert.Single(Engine.Output.FindAll(l => l == "LoadWebData"));
+	}
+
+	[Fact]
+	public void AppConfigFailureReadsTheBundledConfigWithoutCaching()
+	{
+		RunLoaderAgainst(FreeUrl());
+		Assert.True(Printed("local configData:" + Resources.Load("configData")));
+		Assert.Equal("", PlayerPrefs.GetString("AppConfigData", ""));
+	}
+
+	[Fact]
+	public void OurAdsStoresTheClickedAdAndItsPageOpensTheStoreBehindTheGate()
+	{
+		Play("load Map");
+		if (Find("OurAdsControl") == null) ServicesScenes.OurAds(Find("tk2dCamera"));
+		Play("send OurAdsControl adViewClicked 777|||http://ads.example/a|||1", "wait 0.5");
+		Assert.Equal("OurAdsInfo", Application.loadedLevelName);
+		Assert.Equal("http://ads.example/a", GlobalVariable.ourAdsInterstitialUrl);
+		Assert.False(GlobalVariable.isOurAdsGetLocal);
+		Assert.True(Printed("[sound] Sounds/Common/mapBgMusic"));
+		Play("send OurAdsInfo adViewClicked");
+		Play("answer Submit " + (GateAnswer() + 1));
+		Assert.False(Printed("[url] itms-apps://itunes.apple.com/app/id777"));
+		Play("send OurAdsInfo adViewClicked");
+		Play("answer Submit " + GateAnswer());
+		Assert.True(Printed("[url] itms-apps://itunes.apple.com/app/id777"));
+		Play("tap OnBack", "wait 0.5");
+		Assert.Equal("Map", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void NetworkHelpShowsItsTipsPageFromThePersistentDataPath()
+	{
+		Play("load NetworkHelp", "wait 0.5");
+		Assert.True(Printed("[webview] show file:/" + Application.persistentDataPath.Replace("/", "//") + "//NetworkTip//"));
+	}
+}
