@@ -134,7 +134,7 @@ public class AdsBannerControl_Android : MonoBehaviour
 		ShowNormalAd ();
 		if(adsBannerBg)
 		{
-			if(!canShowBanner || GlobalVariable.normalAdsMobType!=GlobalVariable.NormalAdsMobType.MiMob )
+			if(!canShowBanner || !GetAdsOpen() || GlobalVariable.normalAdsMobType!=GlobalVariable.NormalAdsMobType.MiMob )
 			{
 				adsBannerBg.SetActive(false);
 			}

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -43,31 +44,23 @@ public class ServicesTests : GameTest
 		WaitUntil(() => Find("banners") == null);
 		File.Delete(page);
 		Assert.True(Printed("[webview] show " + new Uri(page).AbsoluteUri));
-	}
-
-	[Fact]
-	public void ParentsZonePageMessagesAndButtonsOpenTheirLinks()
-	{
-		Play("load ParentsZone", "send ParentsZoneSceneControl ReceivedMessage uniwebview://goToUrl?uri=a.example/x",
-			"send ParentsZoneSceneControl ReceivedMessage uniwebview://goToUrls?uri=b.example",
-			"send ParentsZoneSceneControl ReceivedMessage uniwebview://goToAppStore?appId=42", "tap RateUs", "tap GoToHomePage");
-		Assert.True(Printed("[url] http://a.example/x") && Printed("[url] https://b.example") && Printed("[url] itms-apps://itunes.com/app/id42"));
-		Assert.True(Printed("[url] itms-apps://itunes.apple.com/app/idYOUR_APPLE_APP_ID") && Printed("[url] http://www.galrolix.example"));
 		Play("tap FeedBack", "wait 0.5");
 		Assert.Equal("Feedback", Application.loadedLevelName);
 	}
 
 	[Fact]
-	public void ParentsZoneAsksBeforeBuyingAndLeavesTheStoreOnBack()
+	public void ParentsZoneOpensTheLinksOfPageAndButtonsAsksBeforeBuyingAndLeavesTheStoreOnBack()
 	{
-		Play("load ParentsZone", "wait 0.2", "tap ShowLockAction", "answer Yes");
-		Assert.True(Printed("Yes"));
+		Play("load ParentsZone", "wait 0.2", "send ParentsZoneSceneControl ReceivedMessage uniwebview://goToUrl?uri=a.example/x",
+			"send ParentsZoneSceneControl ReceivedMessage uniwebview://goToUrls?uri=b.example",
+			"send ParentsZoneSceneControl ReceivedMessage uniwebview://goToAppStore?appId=42", "tap RateUs", "tap GoToHomePage", "tap ShowLockAction", "answer Yes");
+		Assert.True(Printed("[url] http://a.example/x") && Printed("[url] https://b.example") && Printed("[url] itms-apps://itunes.com/app/id42"));
+		Assert.True(Printed("[url] itms-apps://itunes.apple.com/app/idYOUR_APPLE_APP_ID") && Printed("[url] http://www.galrolix.example") && Printed("Yes"));
 		PaymentManager.Instance.LoadStore();
 		Play("wait 0.2");
 		Assert.Contains(Engine.Output, l => l.StartsWith("[dialog] StoreKit Init Failed"));
 		Play("tap OnBack", "wait 0.5");
-		Assert.Equal("Home", Application.loadedLevelName);
-		Assert.True(Printed("[webview] hide"));
+		Assert.True(Application.loadedLevelName == "Home" && Printed("[webview] hide"));
 		Engine.Output.Clear();
 		PaymentManager.Instance.LoadStore();
 		Play("wait 0.2");
@@ -96,8 +89,11 @@ public class ServicesTests : GameTest
 	}
 
 	[Fact]
-	public void AppConfigCachesAWebReplyOnceAndKeepsTheLoader()
+	public void AppConfigCachesOnlyAWebReplyAndKeepsOneLoader()
 	{
+		RunLoaderAgainst(FreeUrl());
+		Assert.True(Printed("local configData:" + Resources.Load("configData")));
+		Assert.Equal("", PlayerPrefs.GetString("AppConfigData", ""));
 		string url = FreeUrl(), reply = "{\"GG\":\"1\",\"TC\":\"0\"}";
 		var http = new HttpListener();
 		http.Prefixes.Add(url);
@@ -112,14 +108,6 @@ public class ServicesTests : GameTest
 		Play("load Setting", "load Home", "wait 0.5");
 		Assert.Single(UnityEngine.Object.FindObjectsOfType<LoadAppConfig>());
 		Assert.Single(Engine.Output.FindAll(l => l == "LoadWebData"));
-	}
-
-	[Fact]
-	public void AppConfigFailureReadsTheBundledConfigWithoutCaching()
-	{
-		RunLoaderAgainst(FreeUrl());
-		Assert.True(Printed("local configData:" + Resources.Load("configData")));
-		Assert.Equal("", PlayerPrefs.GetString("AppConfigData", ""));
 	}
 
 	[Fact]
@@ -147,5 +135,55 @@ public class ServicesTests : GameTest
 	{
 		Play("load NetworkHelp", "wait 0.5");
 		Assert.True(Printed("[webview] show file:/" + Application.persistentDataPath.Replace("/", "//") + "//NetworkTip//"));
+	}
+
+	// A game scene that holds Build.Ads (it names the ads control BannerControl).
+	const string AdsScene = "load FH_B3 706";
+
+	static string[] Ads(string cachedConfig, params string[] commands)
+	{
+		if (cachedConfig != null) PlayerPrefs.SetString("AppConfigData", cachedConfig);
+		Engine.Output.Clear();
+		Play(AdsScene);
+		Play(commands);
+		return Engine.Output.FindAll(l => l.StartsWith("[ad]")).ToArray();
+	}
+
+	[Fact]
+	public void AdsRotateTheBannerAcrossScenesAndShowTheInterstitialThatWasPrepared()
+	{
+		string config = "{\"GG\":\"1\",\"TC\":\"1\",\"b_mi\":\"1\",\"b_gdt\":\"1\",\"b_baidu\":\"1\",\"i_mi\":\"2\",\"i_gdt\":\"1\",\"i_baidu\":\"1\"}";
+		Assert.Contains("[ad] MiMobBingingAndroid.ShowBanner", Ads(config));
+		Assert.Equal(new[] { "[ad] MiMobBingingAndroid.InitAds YOUR_MI_APP_ID", "[ad] BaiduMobBindingAndroid.InitBannerAd YOUR_BAIDU_APP_ID YOUR_BAIDU_APP_SPEC TopLeft YOUR_BAIDU_BANNER_ID",
+			"[ad] MiMobBingingAndroid.InterstitialAdSetUp YOUR_MI_APP_ID YOUR_MI_INTERSTITIAL_ID", "[ad] BaiduMobBindingAndroid.ShowBanner",
+			"[ad] MiMobBingingAndroid.ShowInterstitialAd", "[ad] BaiduMobBindingAndroid.DestroyBanner" },
+			Ads(null, "send BannerControl ShowInterstitialAd", "send BannerControl DestroyNormalAd"));
+		Assert.Null(Find("AdsBannerBg"));
+		string[] third = Ads(null);
+		Assert.Contains("[ad] GDTMobBingingAndroid.ShowBanner", third);
+		Assert.Contains("[ad] BaiduMobBindingAndroid.InterstitialAdSetUp YOUR_BAIDU_APP_ID YOUR_BAIDU_APP_SPEC YOUR_BAIDU_INTERSTITIAL_ID", third);
+		Assert.Contains("[ad] MiMobBingingAndroid.ShowBanner", Ads(null));
+	}
+
+	[Fact]
+	public void AdsWithGGOffShowNothingAndWithTCOffNoInterstitial()
+	{
+		Assert.Empty(Ads("{\"GG\":\"0\",\"TC\":\"1\"}", "send BannerControl ShowInterstitialAd", "send BannerControl DestroyNormalAd"));
+		Assert.NotNull(Find("BannerControl"));
+		Assert.Null(Find("AdsBannerBg"));
+		string[] ads = Ads("{\"GG\":\"1\",\"TC\":\"0\"}", "send BannerControl ShowInterstitialAd");
+		Assert.Contains("[ad] MiMobBingingAndroid.ShowBanner", ads);
+		Assert.DoesNotContain(ads, l => l.Contains("Interstitial"));
+		Assert.NotNull(Find("AdsBannerBg"));
+	}
+
+	[Fact]
+	public void AdsFallBackOnceWhenAnInterstitialFailsToLoad()
+	{
+		string[] ads = Ads(null, "send BannerControl GdtInterstitialFailToLoadAd x", "send BannerControl MiInterstitialFailToLoadAd x",
+			"send BannerControl GdtInterstitialFailToLoadAd x", "send BannerControl baiduInterstitialFailToLoadAd x", "send BannerControl ShowInterstitialAd");
+		Assert.True(Printed("normalAds_Mi:40"));
+		Assert.Equal(new[] { "[ad] MiMobBingingAndroid.InterstitialAdSetUp YOUR_MI_APP_ID YOUR_MI_INTERSTITIAL_ID",
+			"[ad] GDTMobBingingAndroid.InterstitialAdSetUp YOUR_GDT_APP_ID YOUR_GDT_INTERSTITIAL_ID", "[ad] GDTMobBingingAndroid.ShowInterstitialAd" }, ads[^3..]);
 	}
 }
