@@ -137,8 +137,8 @@ public class ServicesTests : GameTest
 		Assert.True(Printed("[webview] show file:/" + Application.persistentDataPath.Replace("/", "//") + "//NetworkTip//"));
 	}
 
-	// A game scene that holds Build.Ads (it names the ads control BannerControl).
-	const string AdsScene = "load FH_B3 706";
+	// A transport level: its scene holds Build.Ads (the ads control names itself BannerControl).
+	const string AdsScene = "load GameTransport-A1 101";
 
 	static string[] Ads(string cachedConfig, params string[] commands)
 	{
