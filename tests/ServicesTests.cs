@@ -114,7 +114,6 @@ public class ServicesTests : GameTest
 	public void OurAdsStoresTheClickedAdAndItsPageOpensTheStoreBehindTheGate()
 	{
 		Play("load Map");
-		if (Find("OurAdsControl") == null) ServicesScenes.OurAds(Find("tk2dCamera"));
 		Play("send OurAdsControl adViewClicked 777|||http://ads.example/a|||1", "wait 0.5");
 		Assert.Equal("OurAdsInfo", Application.loadedLevelName);
 		Assert.Equal("http://ads.example/a", GlobalVariable.ourAdsInterstitialUrl);

@@ -43,7 +43,9 @@ public static class ServicesScenes
 	static void OurAdsInfo()
 	{
 		GameObject camera = Build.Camera();
-		Build.Obj("BgMusicObject", camera).AddComponent<AudioSource>().clip = Build.Clip("Sounds/Common/mapBgMusic");
+		var music = Build.Obj("BgMusicObject", camera).AddComponent<AudioSource>();
+		music.clip = Build.Clip("Sounds/Common/mapBgMusic");
+		music.playOnAwake = false;
 		GameObject info = Build.Obj("OurAdsInfo", camera);
 		info.AddComponent<OurAdsInfo>();
 		Build.Button("OnBack", info, "OnBack", camera, -450, 330);

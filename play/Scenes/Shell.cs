@@ -86,6 +86,7 @@ public static class ShellScenes
 		var map = Build.Obj("MapSceneControl", camera).AddComponent<MapSceneControl>();
 		Build.Button("GoToHome", map.gameObject, "GoToHome", camera, -450, 330);
 		Build.Button("ShowMoreApps", map.gameObject, "ShowMoreApps", camera, 450, 330);
+		ServicesScenes.OurAds(camera);
 		map.trucks = new GameObject[3];
 		for (int i = 0; i < map.trucks.Length; i++)
 		{
