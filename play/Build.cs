@@ -1,4 +1,5 @@
 // What the scene builders share: objects with the names the scripts find, touchable items, placeholder art.
+using System.Collections.Generic;
 using UnityEngine;
 
 public static class Build
@@ -70,5 +71,26 @@ public static class Build
 		var ads = Obj("AdsControl", parent).AddComponent<AdsBannerControl_Android>();
 		ads.canShowInterstitialAds = true;
 		return ads;
+	}
+
+	// A 2D Toolkit sprite object.
+	public static GameObject Tk2d(string name, GameObject parent = null, float x = 0, float y = 0)
+	{
+		GameObject go = Obj(name, parent, x, y);
+		go.AddComponent<tk2dSprite>();
+		return go;
+	}
+
+	public static List<Sprite> Sprites(params string[] names)
+	{
+		return new List<Sprite>(System.Array.ConvertAll(names, Sprite));
+	}
+
+	// An animation clip as its asset would give it: events are pairs of function name and time.
+	public static AnimationClip Anim(string name, float length, params object[] events)
+	{
+		var clip = new AnimationClip { name = name, length = length };
+		for (int i = 0; i < events.Length; i += 2) clip.AddEvent(new AnimationEvent { functionName = (string)events[i], time = (float)events[i + 1] });
+		return clip;
 	}
 }

@@ -48,14 +48,11 @@ public static class BusScenes
 	// The clip an object plays when shown: its events (name, time, ...) call the object's scripts.
 	static void Animation(GameObject go, float length, params object[] events)
 	{
-		var clip = new AnimationClip { name = go.name, length = length };
-		for (int i = 0; i < events.Length; i += 2) clip.events.Add(new AnimationEvent { functionName = (string)events[i], time = (float)events[i + 1] });
-		go.AddComponent<Animator>().AddClip(clip, true);
+		go.AddComponent<Animator>().AddClip(Build.Anim(go.name, length, events), true);
 	}
 
 	static Transform Point(string name, GameObject parent, float x, float y) { return Build.Obj(name, parent, x, y).transform; }
 
-	static List<Sprite> Sprites(params string[] names) { return new List<Sprite>(System.Array.ConvertAll(names, Build.Sprite)); }
 
 	static GameObject Award(GameObject parent)
 	{
@@ -89,7 +86,7 @@ public static class BusScenes
 		var init = go.AddComponent<BodyPartsInit>();
 		init.configDataName = "Parts/" + scene;
 		init.soundPathFolder = "BD_Sounds/" + scene;
-		init.spriteGroup1 = Sprites(parts);
+		init.spriteGroup1 = Build.Sprites(parts);
 		init.partPanel = Build.Obj("PartPanel", camera);
 		init.refPoint = new[] { Point("refPoint1", camera, -3, -3), Point("refPoint2", camera, 3, -3) };
 		for (int i = 0; i < parts.Length; i++) Build.Obj("k0" + (i + 1), camera, 2 * i - 2, 1);
@@ -135,7 +132,7 @@ public static class BusScenes
 		GameObject camera = Build.Camera();
 		var a2 = Control<BD_A2_SceneControl>(camera);
 		a2.houseObjects = new[] { Faded(Build.Prefab("House")).AddComponent<BD_A2_House>().gameObject };
-		a2.spritehouseObjects = Sprites("house1", "house2");
+		a2.spritehouseObjects = Build.Sprites("house1", "house2");
 		a2.refPoints_beginL = Point("refPoints_beginL", camera, -1, 0);
 		a2.refPoints_endL = Point("refPoints_endL", camera, -8, -2);
 		a2.refPoints_beginR = Point("refPoints_beginR", camera, 1, 0);
@@ -197,7 +194,7 @@ public static class BusScenes
 		GameObject camera = Build.Camera();
 		var a3 = Control<BD_A3_SceneControl>(camera);
 		a3.houseObjects = new[] { Faded(Build.Prefab("House")).AddComponent<BD_A3_House>().gameObject };
-		a3.spritehouseObjects = Sprites("house1", "house2");
+		a3.spritehouseObjects = Build.Sprites("house1", "house2");
 		a3.refPoints_beginL = Point("refPoints_beginL", camera, -8, -2);
 		a3.refPoints_endL = Point("refPoints_endL", camera, -1, 0);
 		a3.refPoints_beginR = Point("refPoints_beginR", camera, 8, -2);
@@ -206,7 +203,7 @@ public static class BusScenes
 		a3.seatLeftObjects = Seats(a3.busRoom, "seatLeft", 3, -2);
 		a3.seatRightObjects = Seats(a3.busRoom, "seatRight", 4, 2);
 		a3.spriteCustomers = new List<Sprite>();
-		for (int i = 1; i <= 7; i++) a3.spriteCustomers.AddRange(Sprites("buspersone0" + i + "-b", "buspersone0" + i + "-s", "buspersone0" + i + "-a"));
+		for (int i = 1; i <= 7; i++) a3.spriteCustomers.AddRange(Build.Sprites("buspersone0" + i + "-b", "buspersone0" + i + "-s", "buspersone0" + i + "-a"));
 		a3.customerPrefab = Tappable(Build.Prefab("Customer"), "Click");
 		a3.customerPrefab.AddComponent<SpriteRenderer>();
 		a3.customerPrefab.AddComponent<BD_A3_Customer>();
@@ -231,7 +228,7 @@ public static class BusScenes
 		{
 			b1.bad_parts[i] = Build.Obj("Bad_" + carParts[i], lift, i - 2.5f, 1);
 			b1.good_parts[i] = Build.Obj(carParts[i], lift, i - 2.5f, 1);
-			b1.spritesForGame.AddRange(Sprites(carParts[i] + 1, carParts[i] + 2, carParts[i] + 3));
+			b1.spritesForGame.AddRange(Build.Sprites(carParts[i] + 1, carParts[i] + 2, carParts[i] + 3));
 		}
 		b1.good_window1 = Build.Obj("window1", lift, 1.5f, 1.5f);
 		b1.good_door1 = Build.Obj("door1", lift, -0.5f, 0.5f);

@@ -8,13 +8,6 @@ public static class ConstructionScenes
 	static AudioClip Clip(string name) { return Build.Clip(S + name); }
 
 	// An animation clip as the scene's asset gives it: its events by time, sent by name.
-	static AnimationClip Anim(string name, float length, params object[] events)
-	{
-		var clip = new AnimationClip { name = name, length = length };
-		for (int i = 0; i < events.Length; i += 2) clip.AddEvent(new AnimationEvent { time = (float)events[i + 1], functionName = (string)events[i] });
-		return clip;
-	}
-
 	// A piece the player drags: the drag item follows the finger, the UI item starts and ends the drag.
 	static GameObject Draggable(string name, GameObject parent, float x, float y, bool collider = true)
 	{
@@ -84,7 +77,7 @@ public static class ConstructionScenes
 		car.DigBody.AddComponent<MeshRenderer>();
 		car.truck_animator1 = car.DigBody.AddComponent<Animator>();
 		car.truck_animator1.enabled = false;
-		var dig = Anim("D5_truck1_anim", 10, "a0", 0.1f);
+		var dig = Build.Anim("D5_truck1_anim", 10, "a0", 0.1f);
 		for (int i = 0; i < 5; i++)
 			foreach (var e in new[] { "ShowFront", "ShowHole", "EndDig", "StartDig", "a" + (i + 1) })
 				dig.AddEvent(new AnimationEvent { functionName = e, time = 2 * i + (e == "ShowFront" ? 0.2f : e == "ShowHole" ? 1f : e == "EndDig" ? 1.5f : 2f) });
@@ -96,7 +89,7 @@ public static class ConstructionScenes
 		// The dump: the turned-over truck drops its load on the hill.
 		GameObject dump = Build.Obj("DumpBody", game.Car);
 		car.truck_animator2 = dump.AddComponent<Animator>();
-		car.truck_animator2.AddClip(Anim("D5_truck2_anim", 1, "ShowSandAction", 0.5f, "EndAction", 1f));
+		car.truck_animator2.AddClip(Build.Anim("D5_truck2_anim", 1, "ShowSandAction", 0.5f, "EndAction", 1f));
 		var d2 = dump.AddComponent<D5_truck2Control>();
 		d2.Hill = game.Hill;
 		d2.truck1 = car.DigBody;

@@ -11,11 +11,6 @@ public static class HospitalScenes
 		return go;
 	}
 
-	static List<Sprite> Sprites(params string[] names)
-	{
-		return new List<Sprite>(System.Array.ConvertAll(names, Build.Sprite));
-	}
-
 	// The camera with the banner, and the scene's controller (with its AudioSource) under it.
 	static T Control<T>(string name, out GameObject camera) where T : Component
 	{
@@ -32,7 +27,7 @@ public static class HospitalScenes
 		GameObject camera;
 		var control = Control<FH_B3_Control>("FH_B3_Control", out camera);
 		GameObject root = control.gameObject;
-		control.spriteGroup1 = Sprites("snowbg", "snowHurt1", "greenbg", "greenHurt1", "snowHurt2", "greenHurt2");
+		control.spriteGroup1 = Build.Sprites("snowbg", "snowHurt1", "greenbg", "greenHurt1", "snowHurt2", "greenHurt2");
 		control.gameStartSound1 = Build.Clip("Sounds/FH/FH_B3_start1");
 		control.gameStartSound2 = Build.Clip("Sounds/FH/FH_B3_start2");
 		control.clickEffectSound = Build.Clip("Sounds/FH/click");
@@ -63,7 +58,7 @@ public static class HospitalScenes
 		GameObject camera;
 		var control = Control<FH_B4_Control>("FH_B4_Control", out camera);
 		GameObject root = control.gameObject;
-		control.spriteGroup1 = Sprites("SnowBg", "GreenBg", "snowStretcher", "greenStretcher");
+		control.spriteGroup1 = Build.Sprites("SnowBg", "GreenBg", "snowStretcher", "greenStretcher");
 		control.bg = Art("bg", root);
 		control.stretcher = Art("stretcher", root);
 		control.refDownPoint = Build.Obj("refDownPoint", root, 0, -3);
@@ -84,7 +79,7 @@ public static class HospitalScenes
 		GameObject camera;
 		var control = Control<FH_C1_Control>("FH_C1_Control", out camera);
 		GameObject root = control.gameObject;
-		control.spriteGroup1 = Sprites("snowRole", "greenRole");
+		control.spriteGroup1 = Build.Sprites("snowRole", "greenRole");
 		control.role = Art("role", root);
 		control.arrowHelp = Art("arrowHelp", root, 1, 1);
 		control.arrowHelp.AddComponent<FH_ArrowTip>();

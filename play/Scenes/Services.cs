@@ -3,13 +3,6 @@ using UnityEngine;
 
 public static class ServicesScenes
 {
-	static GameObject Sprite(string name, GameObject parent, float x, float y)
-	{
-		GameObject go = Build.Obj(name, parent, x, y);
-		go.AddComponent<tk2dSprite>();
-		return go;
-	}
-
 	[Scene("ParentsZone")]
 	static void ParentsZone()
 	{
@@ -17,8 +10,8 @@ public static class ServicesScenes
 		GameObject root = Build.Obj("ParentsZoneSceneControl", camera);
 		root.AddComponent<UniWebView>();
 		var zone = root.AddComponent<ParentsZoneSceneControl>();
-		zone.title = Sprite("title", root, 0, 300);
-		zone.appDecs = Sprite("appDecs", root, 0, 200);
+		zone.title = Build.Tk2d("title", root, 0, 300);
+		zone.appDecs = Build.Tk2d("appDecs", root, 0, 200);
 		zone.weChat = Build.Obj("weChat", root, 300, -300);
 		zone.removeAdsBtn = Build.Button("ShowLockAction", root, "ShowLockAction", root, 450, 300);
 		zone.removeAdsBtn.AddComponent<tk2dSprite>();

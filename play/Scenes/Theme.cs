@@ -14,8 +14,7 @@ public static class ThemeScenes
 
 	static GameObject Sprite(string name, GameObject parent, float x = 0, float y = 0, bool active = true)
 	{
-		GameObject go = Build.Obj(name, parent, x, y);
-		go.AddComponent<tk2dSprite>();
+		GameObject go = Build.Tk2d(name, parent, x, y);
 		go.SetActive(active);
 		return go;
 	}

@@ -16,16 +16,9 @@ public static class TransportScenes
 		control.buttons = new[] { Build.Button("GoToGame1", page, "GoToGame1", camera, -2, 0), Build.Button("GoToGame2", page, "GoToGame2", camera, 2, 0) };
 	}
 
-	static GameObject Sprite(string name, GameObject parent, float x = 0, float y = 0)
-	{
-		GameObject go = Build.Obj(name, parent, x, y);
-		go.AddComponent<tk2dSprite>();
-		return go;
-	}
-
 	static GameObject Fading(string name, GameObject parent, float x = 0, float y = 0, bool fadeIn = false)
 	{
-		GameObject go = Sprite(name, parent, x, y);
+		GameObject go = Build.Tk2d(name, parent, x, y);
 		go.AddComponent<FadeChangeControl>().BeginChangeFaceIn = fadeIn;
 		return go;
 	}
@@ -49,7 +42,7 @@ public static class TransportScenes
 		button.AddComponent<tk2dUIDragItem>();
 		var control = button.AddComponent<ItemButtonControl>();
 		control.buttonRoot = button;
-		control.buttonGraphicDown = Sprite("Down", button);
+		control.buttonGraphicDown = Build.Tk2d("Down", button);
 		control.buttonGraphicUp = Fading("Up", button);
 		control.objText = Build.Obj("Text", button, 0, -0.8f);
 		control.objText.AddComponent<tk2dTextMesh>();
@@ -109,7 +102,7 @@ public static class TransportScenes
 		if (level == 103 || level == 203)
 		{
 			string carName = level == 103 ? "FireTruck" : "PoliceCar";
-			GameObject car = Sprite(carName, camera, -4, -1);
+			GameObject car = Build.Tk2d(carName, camera, -4, -1);
 			Animator(car, carName + "-Left", carName + "-Right", carName + "-Up");
 			var path = car.AddComponent<CarMoveToPathControl>();
 			path.carName = carName;
@@ -127,10 +120,10 @@ public static class TransportScenes
 		}
 		if (level == 104)
 		{
-			Sprite("Fireman", camera, -4, -1);
+			Build.Tk2d("Fireman", camera, -4, -1);
 			for (int i = 1; i <= groups; i++)
 			{
-				GameObject role = Sprite("RescueRole" + i, camera, -4 + 2 * i, 2.5f);
+				GameObject role = Build.Tk2d("RescueRole" + i, camera, -4 + 2 * i, 2.5f);
 				Animator(role, "GirlSmile");
 				var rescue = role.AddComponent<RescueRoleAction>();
 				GameObject spray = Fading("Water", role);
@@ -139,7 +132,7 @@ public static class TransportScenes
 				rescue.objects = new[] { Fading("Fire", role, 0, 0, true), Build.Obj("Help", role), spray };
 			}
 		}
-		if (level == 304) Animator(Sprite("FlashLight", camera, 0, 3), "FlashLightForC4");
+		if (level == 304) Animator(Build.Tk2d("FlashLight", camera, 0, 3), "FlashLightForC4");
 		if (level == 504)
 		{
 			Build.Obj("Plane", camera, -10, 0);
