@@ -1,6 +1,6 @@
 // Stand-in for Stan's Assets IOS Native StoreKit (SA.IOSNative.StoreKit, SA.Common.Models) and IOSNativePopUpManager.
 // There is no store here, so it answers unpaid: purchases are not enabled, the store fails to load, buying fails
-// and restoring finds nothing. Only a test may turn purchases on (PaymentManager.PurchasesEnabledForTest).
+// and restoring finds nothing.
 // Answers come on the next frame, as the store's would.
 using System;
 using System.Collections.Generic;
@@ -61,9 +61,6 @@ namespace SA.IOSNative.StoreKit
 
 	public class PaymentManager : MonoBehaviour
 	{
-		// Test-facing: off by default; only a test's own call sets it (an engine reset turns it off again).
-		public static bool PurchasesEnabledForTest;
-
 		public static event Action<Result> OnStoreKitInitComplete = delegate { };
 		public static event Action<PurchaseResult> OnTransactionComplete = delegate { };
 		public static event Action<RestoreResult> OnRestoreComplete = delegate { };
@@ -74,7 +71,6 @@ namespace SA.IOSNative.StoreKit
 		static PaymentManager()
 		{
 			Engine.Resetting += () => {
-				PurchasesEnabledForTest = false;
 				OnStoreKitInitComplete = delegate { };
 				OnTransactionComplete = delegate { };
 				OnRestoreComplete = delegate { };
@@ -82,9 +78,7 @@ namespace SA.IOSNative.StoreKit
 			};
 		}
 
-		List<string> ids = new List<string>();
 		List<Product> products = new List<Product>();
-		List<string> bought = new List<string>();
 		List<Action> pending = new List<Action>();
 
 		public static PaymentManager Instance
@@ -105,60 +99,34 @@ namespace SA.IOSNative.StoreKit
 			get { return products; }
 		}
 
+		// No store is reached from here: nothing can be bought.
 		public bool IsInAppPurchasesEnabled
 		{
-			get { return PurchasesEnabledForTest; }
+			get { return false; }
 		}
 
 		public void AddProductId(string id)
 		{
-			if (!ids.Contains(id))
-				ids.Add(id);
 		}
 
 		public void LoadStore()
 		{
-			pending.Add(() => {
-				Result r = new Result();
-				if (PurchasesEnabledForTest) {
-					products.Clear();
-					foreach (string id in ids)
-						products.Add(new Product { Id = id });
-				} else {
-					r.Error = new Error(1, "Cannot connect to the store");
-				}
-				OnStoreKitInitComplete(r);
-			});
+			pending.Add(() => OnStoreKitInitComplete(new Result { Error = NoStore() }));
 		}
 
 		public void BuyProduct(string productId)
 		{
-			pending.Add(() => {
-				PurchaseResult r = new PurchaseResult { ProductIdentifier = productId, State = PurchaseState.Purchased };
-				if (!PurchasesEnabledForTest)
-					r.Error = new Error(1, "Cannot connect to the store");
-				else if (!products.Exists(p => p.Id == productId))
-					r.Error = new Error(2, "Unknown product " + productId);
-				if (r.Error != null)
-					r.State = PurchaseState.Failed;
-				else if (!bought.Contains(productId))
-					bought.Add(productId);
-				OnTransactionComplete(r);
-			});
+			pending.Add(() => OnTransactionComplete(new PurchaseResult { ProductIdentifier = productId, State = PurchaseState.Failed, Error = NoStore() }));
 		}
 
 		public void RestorePurchases()
 		{
-			pending.Add(() => {
-				RestoreResult r = new RestoreResult();
-				if (!PurchasesEnabledForTest) {
-					r.Error = new Error(1, "Cannot connect to the store");
-				} else {
-					foreach (string id in bought)
-						OnTransactionComplete(new PurchaseResult { ProductIdentifier = id, State = PurchaseState.Restored });
-				}
-				OnRestoreComplete(r);
-			});
+			pending.Add(() => OnRestoreComplete(new RestoreResult { Error = NoStore() }));
+		}
+
+		static Error NoStore()
+		{
+			return new Error(1, "Cannot connect to the store");
 		}
 
 		void Update()
