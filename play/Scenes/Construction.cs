@@ -138,7 +138,7 @@ public static class ConstructionScenes
 	{
 		GameObject go = Build.Obj(name, parent, x, 3);
 		go.AddComponent<BoxCollider>();
-		go.AddComponent<Rigidbody>().isKinematic = true;
+		go.AddComponent<Rigidbody>();
 		go.AddComponent<tk2dUIDragItem>();
 		go.AddComponent<Common_DragingEnable>().CheckCollideTarget01 = target;
 		GameObject chute = Build.Obj("Chute", go);
@@ -192,7 +192,7 @@ public static class ConstructionScenes
 		mud.BG = Build.Obj("BG", game.ShoveMudPanel);
 		mud.Shover = Draggable("Shover", game.ShoveMudPanel, -5, 2);
 		mud.Shover.GetComponent<tk2dSprite>().SetSprite("chan_Empty");
-		mud.Shover.AddComponent<Rigidbody>().isKinematic = true;
+		mud.Shover.AddComponent<Rigidbody>();
 		mud.Shover.AddComponent<tk2dSpriteAnimator>().Library.Add(new tk2dSpriteAnimationClip("chan_Dump", 10, 6, tk2dSpriteAnimationClip.WrapMode.Once));
 		var shovel = mud.Shover.AddComponent<Common_DragingEnable>();
 		shovel.CheckCollideTarget01 = mud.Hill;

@@ -31,7 +31,6 @@ namespace UnityEngine
 	{
 		public Material material = new Material();
 		public int sortingOrder;
-		public string sortingLayerName = "Default";
 		public Bounds bounds { get { return new Bounds(transform.position, transform.lossyScale); } }
 	}
 	public class MeshRenderer : Renderer { }
@@ -39,14 +38,13 @@ namespace UnityEngine
 	{
 		public Sprite sprite;
 		public Color color = Color.white;
-		public bool flipX, flipY;
+		public bool flipX;
 	}
 
 	public class AnimationEvent
 	{
 		public float time;
-		public string functionName, stringParameter;
-		public int intParameter;
+		public string functionName;
 	}
 
 	public class AnimationClip : Object
@@ -60,12 +58,10 @@ namespace UnityEngine
 	// States are the clips the scene gives it (AddClip); the playing clip sends its events by name to its object, as Unity's do.
 	public class Animator : MonoBehaviour
 	{
-		public float speed = 1;
 		List<AnimationClip> clips = new List<AnimationClip>();
 		AnimationClip current;
 		float at;
 		public void AddClip(AnimationClip clip, bool isDefault = false) { clips.Add(clip); if (isDefault) { current = clip; at = 0; } }
-		public string CurrentState { get { return current == null ? null : current.name; } }
 		public void Play(string stateName) { Play(stateName, -1, 0); }
 		public void Play(string stateName, int layer) { Play(stateName, layer, 0); }
 		public void Play(string stateName, int layer, float normalizedTime)
@@ -78,7 +74,7 @@ namespace UnityEngine
 		{
 			if (current == null) return;
 			float from = at;
-			at += Time.deltaTime * speed;
+			at += Time.deltaTime;
 			if (current.loop && current.length > 0 && at >= current.length) { Fire(from, current.length); at -= current.length; from = -1; }
 			Fire(from, at);
 		}
@@ -87,13 +83,12 @@ namespace UnityEngine
 			AnimationClip clip = current;
 			foreach (AnimationEvent e in clip.events.ToList())
 				if (e.time > from && e.time <= to && clip == current)
-					gameObject.SendMessage(e.functionName, e.stringParameter != null ? (object)e.stringParameter : e.intParameter, SendMessageOptions.DontRequireReceiver);
+					gameObject.SendMessage(e.functionName, SendMessageOptions.DontRequireReceiver);
 		}
 	}
 
 	public class Camera : Behaviour
 	{
-		public float orthographicSize = 5;
 		public static Camera main { get { return Object.FindObjectOfType<Camera>(); } }
 		public Vector3 ScreenToWorldPoint(Vector3 p) { return p; }
 		public Vector3 WorldToScreenPoint(Vector3 p) { return p; }
@@ -110,7 +105,6 @@ namespace UnityEngine
 		public Vector3 center = Vector3.zero, size = Vector3.one;
 		public override Bounds bounds { get { return new Bounds(transform.TransformPoint(center), Vector3.Scale(Abs(transform.lossyScale), size)); } }
 	}
-	public class SphereCollider : Collider { public float radius = 0.5f; }
 
 	public class Collider2D : Behaviour
 	{
@@ -129,8 +123,8 @@ namespace UnityEngine
 		public override Bounds bounds { get { return new Bounds(transform.TransformPoint(offset), Collider.Abs(transform.lossyScale) * (2 * radius)); } }
 	}
 
-	public class Rigidbody : Component { public bool isKinematic, useGravity = true; }
-	public class Rigidbody2D : Component { public bool isKinematic; public float gravityScale = 1; }
+	public class Rigidbody : Component { }
+	public class Rigidbody2D : Component { }
 
 	public class Collision
 	{

@@ -23,7 +23,6 @@ namespace UnityEngine
 		public static readonly List<string> Errors = new List<string>();
 		public static bool Echo = true;
 		public static readonly Dictionary<string, Action> Scenes = new Dictionary<string, Action>();
-		public static readonly Dictionary<string, Object> ResourceAssets = new Dictionary<string, Object>();
 		public static string ResourcesRoot = System.IO.Path.Combine(AppContext.BaseDirectory, "Resources");
 		public static event Action Resetting;
 
@@ -52,12 +51,12 @@ namespace UnityEngine
 			foreach (var c in AllObjects().ToList().SelectMany(g => g.components)) c.destroyed = true;
 			foreach (GameObject go in AllObjects().ToList()) go.destroyed = true;
 			roots.Clear(); coroutines.Clear(); invokes.Clear(); pendingStarts.Clear(); timedDestroys.Clear(); destroyQueue.Clear(); contacts.Clear();
-			ResourceAssets.Clear(); Output.Clear(); Errors.Clear();
+			Output.Clear(); Errors.Clear();
 			pendingLevel = null; building = false; held = null;
 			Time.time = 0; Time.frameCount = 0; Time.timeScale = 1;
 			Application.loadedLevelName = "";
 			Screen.width = 1024; Screen.height = 768;
-			Input.Clear();
+			Input.mousePosition = Vector3.zero;
 		}
 
 		// A prefab: a template outside the scene, never awake, copied by Instantiate.
@@ -223,7 +222,7 @@ namespace UnityEngine
 		{
 			var g = new GameObject(src.name, false);
 			map[src] = g; map[src.transform] = g.transform;
-			g.active = src.active; g.tag = src.tag; g.layer = src.layer;
+			g.active = src.active;
 			g.transform.localPosition = src.transform.localPosition;
 			g.transform.localRotation = src.transform.localRotation;
 			g.transform.localScale = src.transform.localScale;
@@ -388,7 +387,6 @@ namespace UnityEngine
 			RunCoroutines();
 			RunInvokes();
 			foreach (MonoBehaviour mb in Running()) Call(mb, "LateUpdate", null);
-			Input.EndFrame();
 			foreach (var pair in timedDestroys.ToList()) if (pair.Value <= Time.time) { timedDestroys.Remove(pair); destroyQueue.Add(pair.Key); }
 			foreach (Object o in destroyQueue.ToList()) DestroyNow(o);
 			destroyQueue.Clear();
@@ -416,7 +414,7 @@ namespace UnityEngine
 		// ---- the pointer: what a finger on the screen does ----
 		public static void Press(GameObject go)
 		{
-			Input.Set(go.transform.position, true);
+			Input.mousePosition = go.transform.position;
 			// A touch finds an object through its colliders: one whose colliders are all disabled is not hit.
 			var c3 = go.GetComponents<Collider>(); var c2 = go.GetComponents<Collider2D>();
 			if (c3.Length + c2.Length > 0 && !c3.Any(c => c.enabled) && !c2.Any(c => c.enabled)) return;
@@ -427,7 +425,7 @@ namespace UnityEngine
 
 		public static void MoveTo(Vector3 world)
 		{
-			Input.Set(world, held != null);
+			Input.mousePosition = world;
 			if (held == null) return;
 			foreach (IPointerTarget t in Targets(held)) t.OnPointerDrag(world);
 			if (HasCollider(held)) held.SendMessage("OnMouseDrag", null, SendMessageOptions.DontRequireReceiver);
@@ -437,7 +435,6 @@ namespace UnityEngine
 		{
 			GameObject go = held;
 			held = null;
-			Input.Set(Input.mousePosition, false);
 			if (go == null || go.destroyed) return;
 			bool over = Physics.Over(go, Input.mousePosition);
 			foreach (IPointerTarget t in Targets(go)) t.OnPointerUp(over);
@@ -456,8 +453,6 @@ namespace UnityEngine
 
 	public class YieldInstruction { }
 	public sealed class WaitForSeconds : YieldInstruction { internal float seconds; public WaitForSeconds(float seconds) { this.seconds = seconds; } }
-	public sealed class WaitForEndOfFrame : YieldInstruction { }
-	public sealed class WaitForFixedUpdate : YieldInstruction { }
 	public abstract class CustomYieldInstruction { public abstract bool keepWaiting { get; } }
 	public sealed class Coroutine : YieldInstruction
 	{

@@ -14,14 +14,12 @@ namespace UnityEngine
 		public static float time, deltaTime = Engine.FrameTime, timeScale = 1;
 		public static int frameCount;
 		public static float fixedDeltaTime { get { return Engine.FrameTime; } }
-		public static float realtimeSinceStartup { get { return time; } }
 	}
 
 	public static class Debug
 	{
 		public static void Log(object message) { Engine.Print(message == null ? "Null" : message.ToString()); }
 		public static void Log(object message, Object context) { Log(message); }
-		public static void LogWarning(object message) { Log(message); }
 		public static void LogError(object message) { Log(message); }
 	}
 
@@ -29,8 +27,6 @@ namespace UnityEngine
 	{
 		public static string loadedLevelName = "";
 		public static RuntimePlatform platform = RuntimePlatform.LinuxPlayer;
-		public static int targetFrameRate = 30;
-		public static bool isPlaying { get { return true; } }
 		public static string persistentDataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "KidsTransport");
 		public static void LoadLevel(string name) { Engine.LoadLevel(name); }
 		public static void OpenURL(string url) { Engine.Print("[url] " + url); }
@@ -46,22 +42,8 @@ namespace UnityEngine
 	// The pointer of the host: its world position stands for the screen position (the camera maps one to one).
 	public static class Input
 	{
-		static bool down, held, up;
-		public static Vector3 mousePosition { get; private set; }
-		internal static void Set(Vector3 position, bool pressed)
-		{
-			mousePosition = position;
-			if (pressed && !held) down = true;
-			if (!pressed && held) up = true;
-			held = pressed;
-		}
-		internal static void EndFrame() { down = up = false; }
-		internal static void Clear() { down = held = up = false; mousePosition = Vector3.zero; }
-		public static bool GetMouseButtonDown(int button) { return button == 0 && down; }
-		public static bool GetMouseButton(int button) { return button == 0 && held; }
-		public static bool GetMouseButtonUp(int button) { return button == 0 && up; }
+		public static Vector3 mousePosition { get; internal set; }
 		public static bool GetKeyDown(KeyCode key) { return false; }
-		public static int touchCount { get { return held ? 1 : 0; } }
 	}
 
 	// Kept in a file, so that settings survive a restart; tests point FilePath at a temporary file.
@@ -103,10 +85,6 @@ namespace UnityEngine
 		public static int GetInt(string key) { return GetInt(key, 0); }
 		public static int GetInt(string key, int defaultValue) { int i; return int.TryParse(GetString(key, null), out i) ? i : defaultValue; }
 		public static void SetInt(string key, int value) { Set(key, value.ToString()); }
-		public static float GetFloat(string key, float defaultValue = 0) { float f; return float.TryParse(GetString(key, null), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out f) ? f : defaultValue; }
-		public static void SetFloat(string key, float value) { Set(key, value.ToString(System.Globalization.CultureInfo.InvariantCulture)); }
-		public static bool HasKey(string key) { return Values.ContainsKey(key); }
-		public static void DeleteKey(string key) { if (Values.Remove(key)) Set(key, ""); Values.Remove(key); }
 		public static void Save() { }
 	}
 
@@ -115,11 +93,6 @@ namespace UnityEngine
 		public string text { get; private set; }
 		public TextAsset(string text) { this.text = text; }
 		public override string ToString() { return text; }
-	}
-
-	public class ScriptableObject : Object
-	{
-		public static T CreateInstance<T>() where T : ScriptableObject, new() { return new T(); }
 	}
 
 	public class AudioClip : Object
@@ -138,11 +111,8 @@ namespace UnityEngine
 	public static class Resources
 	{
 		public static Object Load(string path) { return Load(path, null); }
-		public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
 		public static Object Load(string path, Type type)
 		{
-			Object asset;
-			if (Engine.ResourceAssets.TryGetValue(path, out asset)) return asset;
 			string dir = Path.Combine(Engine.ResourcesRoot, Path.GetDirectoryName(path) ?? "");
 			string file = Directory.Exists(dir) ? Directory.GetFiles(dir, Path.GetFileName(path) + ".*").FirstOrDefault() : null;
 			if (file != null && (type == null || type == typeof(TextAsset) || type == typeof(Object)))
@@ -157,9 +127,6 @@ namespace UnityEngine
 		}
 	}
 
-	[AttributeUsage(AttributeTargets.Field)] public class SerializeField : Attribute { }
-	[AttributeUsage(AttributeTargets.Field)] public class HideInInspector : Attribute { }
-	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)] public class RequireComponent : Attribute { public RequireComponent(Type t) { } }
 }
 
 namespace UnityEngine
