@@ -14,7 +14,6 @@ public enum UniWebViewTransitionEdge { None }
 public class UniWebViewMessage
 {
 	public string rawMessage;
-	public string scheme;
 	public string path;
 	public Dictionary<string, string> args = new Dictionary<string, string>();
 
@@ -23,7 +22,6 @@ public class UniWebViewMessage
 	{
 		rawMessage = raw;
 		int i = raw.IndexOf("://");
-		scheme = i < 0 ? string.Empty : raw.Substring(0, i);
 		string rest = i < 0 ? raw : raw.Substring(i + 3);
 		int q = rest.IndexOf('?');
 		path = Decode(q < 0 ? rest : rest.Substring(0, q));

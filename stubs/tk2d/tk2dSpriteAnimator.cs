@@ -36,7 +36,6 @@ public class tk2dSpriteAnimator : MonoBehaviour {
 	int playCount;
 
 	public tk2dSpriteAnimationClip CurrentClip { get { return currentClip; } }
-	public bool Playing { get { return playing; } }
 
 	public void Play() {
 		Play(currentClip ?? (Library.Count > 0 ? Library[0] : null));
