@@ -18,13 +18,13 @@ public static class Build
 		return Engine.Prefab(name);
 	}
 
-	// A touchable item: a collider, and a tk2dUIItem that sends its click message to the target.
+	// A touchable item: a collider, and a tk2dUIItem that sends its click message to the target (with none, to its own scripts).
 	public static GameObject Button(string name, GameObject target, string click, GameObject parent = null, float x = 0, float y = 0)
 	{
 		GameObject go = Obj(name, parent, x, y);
 		go.AddComponent<BoxCollider>();
 		var item = go.AddComponent<tk2dUIItem>();
-		item.sendMessageTarget = target;
+		item.sendMessageTarget = target ?? go;
 		item.SendMessageOnClickMethodName = click;
 		return go;
 	}

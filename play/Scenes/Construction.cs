@@ -7,7 +7,6 @@ public static class ConstructionScenes
 
 	static AudioClip Clip(string name) { return Build.Clip(S + name); }
 
-	// An animation clip as the scene's asset gives it: its events by time, sent by name.
 	// A piece the player drags: the drag item follows the finger, the UI item starts and ends the drag.
 	static GameObject Draggable(string name, GameObject parent, float x, float y, bool collider = true)
 	{
@@ -122,9 +121,7 @@ public static class ConstructionScenes
 		for (int i = 0; i < 5; i++)
 		{
 			GameObject go = items[i] = Build.Button(materials[i], null, "OnItemClick", root, -6 + 2 * i, -2);
-			var ui = go.GetComponent<tk2dUIItem>();
-			ui.sendMessageTarget = go;
-			ui.SendMessageOnDownMethodName = "ZoomOnOver";
+			go.GetComponent<tk2dUIItem>().SendMessageOnDownMethodName = "ZoomOnOver";
 			go.AddComponent<tk2dSprite>();
 			go.AddComponent<FadeChangeControl>().BeginChangeFaceIn = true;
 			var click = go.AddComponent<TPSceneD6_ClickItem>();

@@ -94,7 +94,6 @@ public static class HospitalScenes
 	static void HurtPart(string name, GameObject parent, float x, float z)
 	{
 		GameObject part = Build.Button(name, null, "Click_B", parent, x, 0);
-		part.GetComponent<tk2dUIItem>().sendMessageTarget = part;
 		var hurt = part.AddComponent<FH_C2_HurtPart>();
 		hurt.clickSound = Build.Clip("Sounds/FH/bone");
 		hurt.parts = new[] { Art(name + "_wound", part), Art(name + "_bone", part), Art(name + "_set", part) };

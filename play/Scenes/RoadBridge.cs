@@ -100,7 +100,6 @@ public static class RoadBridgeScenes
 	static CT_C2_ActionButton Machine(string name, GameObject parent, float x, float y, CT_C2_ActionButton.TruckType type, CT_C2_GameControl game, tk2dSpriteAnimator anim)
 	{
 		GameObject go = Build.Button(name, null, "Click", parent, x, y);
-		go.GetComponent<tk2dUIItem>().sendMessageTarget = go;
 		go.AddComponent<AudioSource>();
 		var button = go.AddComponent<CT_C2_ActionButton>();
 		button.truckType = type;

@@ -1,5 +1,4 @@
 // Scene builders of the shell: Home, Setting and Map, with the objects their scripts find and hold.
-using System.Collections.Generic;
 using UnityEngine;
 
 public static class ShellScenes
@@ -57,25 +56,20 @@ public static class ShellScenes
 		Build.Button("ShowMoreApps", scene.gameObject, "ShowMoreApps", camera, 450, 330);
 		for (int i = 0; i < settings.Length; i++)
 		{
-			GameObject button = Build.Obj(settings[i], camera, -250 + 500 * (i % 2), 150 - 150 * (i / 2));
+			GameObject button = Build.Button(settings[i], null, "Click", camera, -250 + 500 * (i % 2), 150 - 150 * (i / 2));
 			button.AddComponent<tk2dSprite>();
-			button.AddComponent<BoxCollider>();
 			var control = button.AddComponent<ButtonSettingsControl>();
 			control.tagId = i + 1;
 			control.textObj = Build.Obj("text" + settings[i], button);
 			control.textObj.AddComponent<tk2dSprite>();
-			var item = button.AddComponent<tk2dUIItem>();
-			item.sendMessageTarget = button;
-			item.SendMessageOnClickMethodName = "Click";
 		}
 		GameObject sound = Build.Button("Btn_Sound", null, "Btn_Sound", camera, 0, -300);
-		sound.GetComponent<tk2dUIItem>().sendMessageTarget = sound;
 		sound.AddComponent<tk2dSprite>();
 		sound.AddComponent<ButtonSoundControl>();
-		Build.Obj("settingTitle", camera, 0, 300).AddComponent<tk2dSprite>().gameObject.AddComponent<ObjectLanguageControlForTk2d>();
+		Build.Tk2d("settingTitle", camera, 0, 300).AddComponent<ObjectLanguageControlForTk2d>();
 		GameObject tip = Build.Obj("settingTip", camera, 0, 250);
 		tip.AddComponent<SpriteRenderer>();
-		tip.AddComponent<ObjectLanguageControlForSprite>().spriteList = new List<Sprite> { Build.Sprite("settingTip-sc"), Build.Sprite("settingTip-tc") };
+		tip.AddComponent<ObjectLanguageControlForSprite>().spriteList = Build.Sprites("settingTip-sc", "settingTip-tc");
 	}
 
 	[Scene("Map")]
@@ -91,7 +85,6 @@ public static class ShellScenes
 		for (int i = 0; i < map.trucks.Length; i++)
 		{
 			GameObject truck = Build.Button("Truck" + (i + 1), null, "GoToApp", camera, -300 + 300 * i, 0);
-			truck.GetComponent<tk2dUIItem>().sendMessageTarget = truck;
 			var button = truck.AddComponent<MapButtonControl>();
 			button.appIdIpad = "10000" + (i + 1);
 			button.appIdIphone = "20000" + (i + 1);

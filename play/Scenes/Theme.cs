@@ -130,7 +130,6 @@ public static class ThemeScenes
 
 		GameObject car = Build.Button("RaceCar", null, null, camera, 0, -3);
 		var item = car.GetComponent<tk2dUIItem>();
-		item.sendMessageTarget = car;
 		item.SendMessageOnDownMethodName = "OnDown";
 		item.SendMessageOnReleaseMethodName = "OnRelease";
 		var box = car.GetComponent<BoxCollider>();
@@ -181,7 +180,6 @@ public static class ThemeScenes
 		Anim(digger.dingObj, "TruckForD3", 10, 10, tk2dSpriteAnimationClip.WrapMode.Once);
 
 		game.truck2 = Build.Button("DumpTruck", null, "Click", camera, -12, -2);
-		game.truck2.GetComponent<tk2dUIItem>().sendMessageTarget = game.truck2;
 		game.truck2.AddComponent<tk2dSprite>();
 		game.truck2.AddComponent<AudioSource>();
 		var truck = game.truck2.AddComponent<Truck2Control>();
