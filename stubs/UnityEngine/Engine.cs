@@ -189,14 +189,7 @@ namespace UnityEngine
 				CloneGameObject(comp.gameObject, position, rotation, map0);
 				return map0[comp];
 			}
-			var go = original as GameObject;
-			if (go == null)
-			{
-				var copy = (Object)typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(original, null);
-				copy.name = original.name + "(Clone)";
-				return copy;
-			}
-			return CloneGameObject(go, position, rotation, new Dictionary<Object, Object>());
+			return CloneGameObject((GameObject)original, position, rotation, new Dictionary<Object, Object>());
 		}
 
 		static GameObject CloneGameObject(GameObject go, Vector3? position, Quaternion? rotation, Dictionary<Object, Object> map)
