@@ -317,6 +317,9 @@ public class ParentsZoneSceneControl : MonoBehaviour
 		
 		private void CheckInternet ()
 		{
+				if (Application.internetReachability != NetworkReachability.NotReachable) {
+						CheckCanPayments ();
+				}
 		}
 		
 		private void CheckCanPayments ()

@@ -53,7 +53,10 @@ public class ServicesTests : GameTest
 	{
 		Play("load ParentsZone", "wait 0.2", "send ParentsZoneSceneControl ReceivedMessage uniwebview://goToUrl?uri=a.example/x",
 			"send ParentsZoneSceneControl ReceivedMessage uniwebview://goToUrls?uri=b.example",
-			"send ParentsZoneSceneControl ReceivedMessage uniwebview://goToAppStore?appId=42", "tap RateUs", "tap GoToHomePage", "tap ShowLockAction", "answer Yes");
+			"send ParentsZoneSceneControl ReceivedMessage uniwebview://goToAppStore?appId=42", "tap RateUs", "tap GoToHomePage", "tap ShowLockAction", "answer No");
+		Assert.StartsWith("[dialog] " + GameUtility.LocalizedString("title1"), Engine.Output.FindLast(l => l.StartsWith("[dialog]")));
+		Play("tap ShowLockAction", "answer Yes");
+		Assert.Equal("[dialog] " + GameUtility.LocalizedString("alert") + ": " + GameUtility.LocalizedString("alertText1") + " [" + GameUtility.LocalizedString("close") + "]", Engine.Output.FindLast(l => l.StartsWith("[dialog]")));
 		Assert.True(Printed("[url] http://a.example/x") && Printed("[url] https://b.example") && Printed("[url] itms-apps://itunes.com/app/id42"));
 		Assert.True(Printed("[url] itms-apps://itunes.apple.com/app/idYOUR_APPLE_APP_ID") && Printed("[url] http://www.galrolix.example") && Printed("Yes"));
 		PaymentManager.Instance.LoadStore();

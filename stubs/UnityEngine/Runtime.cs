@@ -8,6 +8,7 @@ namespace UnityEngine
 {
 	public enum RuntimePlatform { LinuxPlayer, Android, IPhonePlayer, OSXEditor, WindowsEditor }
 	public enum KeyCode { None, Escape, Space, Return }
+	public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork }
 
 	public static class Time
 	{
@@ -27,6 +28,8 @@ namespace UnityEngine
 	{
 		public static string loadedLevelName = "";
 		public static RuntimePlatform platform = RuntimePlatform.LinuxPlayer;
+		// The device always has a network here.
+		public static NetworkReachability internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
 		public static string persistentDataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "KidsTransport");
 		public static void LoadLevel(string name) { Engine.LoadLevel(name); }
 		public static void OpenURL(string url) { Engine.Print("[url] " + url); }
