@@ -39,8 +39,21 @@ public class ThemeTests : GameTest
 		Assert.Equal(3, Enumerable.Range(1, 3).Count(i => Find("Star" + i) != null));
 		Assert.True(Printed("[sound] Sounds/Common/awardStar"));
 		Play("wait 3");
-		Assert.True(Printed("[sound] Sounds/PoliceCar/204-end"));
+		Assert.True(Printed("[sound] Sounds/PoliceCar/204-end") && Find("NextLoadScene(Clone)") != null);
+		Assert.False(Printed("[ad] MiMobBingingAndroid.ShowInterstitialAd"));
+		Play("wait 3");
+		Assert.True(Printed("[ad] MiMobBingingAndroid.ShowInterstitialAd"));
 		Assert.Equal("Home", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void ThemeGameMenuGoesBackAndOpensTheNextOfThePreviousLevel()
+	{
+		Play("load GameTransport-B3 203");
+		Assert.Null(Find("OnNextScene"));
+		Play("load GameTransport-B4 204", "tap OnMenu", "wait 0.4", "tap OnPrevScene");
+		Assert.Equal("GameTransport-B3", Application.loadedLevelName);
+		Assert.NotNull(Find("OnNextScene"));
 	}
 
 	[Fact]
@@ -77,7 +90,7 @@ public class ThemeTests : GameTest
 		Play("wait 1");
 		Assert.True(Printed("[sound] Sounds/Common/heart") && Find("Oil3") != null && Find("HeartEffect(Clone)") != null);
 		Assert.True(Find("RaceCarIcon").transform.position.x > -4);
-		Play("wait 85");
+		Play("wait 88");
 		Assert.True(Printed("[sound] Sounds/RaceCar/303-end"));
 		Assert.Equal("GameTransport-C4", Application.loadedLevelName);
 		Assert.Equal(304, GlobalVariable.level);
@@ -114,6 +127,7 @@ public class ThemeTests : GameTest
 			Assert.Equal("D-c01", Frame("HoldIcon" + i));
 			Play("wait 5");
 		}
+		Play("wait 3");
 		Assert.True(Printed("[sound] Sounds/Construction/403-end"));
 		Assert.Equal("GameTransport-D4", Application.loadedLevelName);
 		Assert.Equal(404, GlobalVariable.level);

@@ -38,6 +38,15 @@ public static class ThemeScenes
 		return Build.Obj(name, parent, x, y).transform;
 	}
 
+	// What a theme game holds beside its own objects, as the transport levels do: the ads control and the in-game menu;
+	// it returns the loading overlay that the game's end copies.
+	static GameObject MenuAndAds(GameObject camera)
+	{
+		Build.Ads(camera);
+		TransportScenes.TopPanel(camera);
+		return TransportScenes.NextLoadScene();
+	}
+
 	[Scene("GameTransport-D-Page")]
 	static void DPage()
 	{
@@ -57,6 +66,9 @@ public static class ThemeScenes
 		GuiderSoundControl guider = Build.Guider(camera);
 		GameObject control = Control(camera);
 		var game = control.AddComponent<GameSceneTP_B4>();
+		game.nextLoadScencePrefab = MenuAndAds(camera);
+		game.middleCenter = camera.transform;
+		Build.Button("OnBackHome", control, "OnBackHome", control, -4.5f, 3.3f);
 		game.windowObjs = new GameObject[4];
 		for (int i = 0; i < 4; i++)
 		{
@@ -87,6 +99,8 @@ public static class ThemeScenes
 		GuiderSoundControl guider = Build.Guider(camera);
 		GameObject control = Control(camera);
 		var game = control.AddComponent<GameSceneTP_C3>();
+		game.nextLoadScencePrefab = MenuAndAds(camera);
+		game.middleCenter = camera.transform;
 		GameObject[] roads = new GameObject[4];
 		for (int i = 0; i < 4; i++)
 		{
@@ -168,6 +182,8 @@ public static class ThemeScenes
 		GameObject camera = Build.Camera();
 		GameObject control = Control(camera);
 		var game = control.AddComponent<GameSceneTP_D3>();
+		game.nextLoadScencePrefab = MenuAndAds(camera);
+		game.middleCenter = camera.transform;
 		game.guiderSoundContrl = Build.Guider(camera);
 		game.holdIcons = new GameObject[4];
 		for (int i = 0; i < 4; i++) game.holdIcons[i] = Sprite("HoldIcon" + (i + 1), camera, -6 + i, 4, false);
@@ -204,6 +220,8 @@ public static class ThemeScenes
 		GameObject camera = Build.Camera();
 		GameObject control = Control(camera);
 		var game = control.AddComponent<GameSceneTP_E3>();
+		game.nextLoadScencePrefab = MenuAndAds(camera);
+		game.middleCenter = camera.transform;
 		game.guiderSound = Build.Guider(camera).gameObject;
 		tk2dSprite white = Sprite("WhiteBg", camera).GetComponent<tk2dSprite>();
 		game.bg = white.gameObject;

@@ -63,6 +63,15 @@ public static class TransportScenes
 		return top;
 	}
 
+	// The loading overlay that a game's end copies; the code hides its second child.
+	public static GameObject NextLoadScene()
+	{
+		GameObject loading = Build.Prefab("NextLoadScene");
+		Build.Obj("Bg", loading);
+		Build.Obj("Loading", loading);
+		return loading;
+	}
+
 	[Scene("GameTransport-A1", "GameTransport-A2", "GameTransport-A3", "GameTransport-A4", "GameTransport-B1", "GameTransport-B2", "GameTransport-B3",
 		"GameTransport-C1", "GameTransport-C2", "GameTransport-C4", "GameTransport-D1", "GameTransport-D2", "GameTransport-D4",
 		"GameTransport-E1", "GameTransport-E2", "GameTransport-E4")]
@@ -82,9 +91,7 @@ public static class TransportScenes
 		game.refPoint1 = Build.Obj("RefPoint1", camera, -3, -3);
 		game.refPoint2 = Build.Obj("RefPoint2", camera, 3, -3);
 		game.middleCenter = camera.transform;
-		game.nextLoadScencePrefab = Build.Prefab("NextLoadScene");
-		Build.Obj("Bg", game.nextLoadScencePrefab);
-		Build.Obj("Loading", game.nextLoadScencePrefab);
+		game.nextLoadScencePrefab = NextLoadScene();
 
 		// The silhouettes "<pack>b" of the placed groups (the first group shown), and the packs of the groups that fade in by themselves.
 		string scene = Application.loadedLevelName;
