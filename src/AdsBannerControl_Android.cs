@@ -348,7 +348,7 @@ public class AdsBannerControl_Android : MonoBehaviour
 			Debug.Log("====4 switch MiMob====");
 
 			// These branches keep a network with share 0 from being chosen: if only GDT or only
-			// Baidu has a share it stays current.
+			// Baidu has a share it stays current, and with no Mi share Baidu follows GDT.
 			if(normalAds_Mi==0 && normalAds_Baidu==0)
 			{
 				GlobalVariable.normalAdsMobType=GlobalVariable.NormalAdsMobType.GdtMob;
@@ -363,9 +363,9 @@ public class AdsBannerControl_Android : MonoBehaviour
 			}
 			else if(normalAds_Mi==0 && normalAds_Baidu>0 && normalAds_GDT>0)
 			{
-				GlobalVariable.normalAdsMobType=GlobalVariable.NormalAdsMobType.GdtMob;
+				GlobalVariable.normalAdsMobType=GlobalVariable.NormalAdsMobType.BaiduMob;
 				GlobalVariable.showNoramlAdsCount=1;
-				Debug.Log("====7 switch GdtMob====");
+				Debug.Log("====7 switch BaiduMob====");
 			}
 		}
 		//Set the show Ads percent End
@@ -437,9 +437,9 @@ public class AdsBannerControl_Android : MonoBehaviour
 				}
 				else if(interstisialsAds_Mi==0 && interstisialsAds_Baidu>0 && interstisialsAds_GDT>0)
 				{
-					GlobalVariable.interstitialAdsType=GlobalVariable.InterstitialAdsType.GdtMob;
+					GlobalVariable.interstitialAdsType=GlobalVariable.InterstitialAdsType.BaiduMob;
 					GlobalVariable.showInterstitialAdsCount=1;
-					Debug.Log("====7 switch InterstitialAds GdtMob====");
+					Debug.Log("====7 switch InterstitialAds baidumob====");
 				}
 			}
 			//Set the show fullscreen Ads percent End

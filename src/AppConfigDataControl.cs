@@ -18,12 +18,12 @@ public class AppConfigDataControl : MonoBehaviour {
 
 			LoadAppConfig loadAppConfig=clone.GetComponent<LoadAppConfig>();
 			loadAppConfig.WebDataInit();//one time
+			// Only the first instance is kept across scenes.
+			DontDestroyOnLoad(clone);
 		}
 		else
 		{
 			
 		}
-		// On later loads clone is null here, so only the first instance is kept across scenes.
-		DontDestroyOnLoad(clone);
 	}
 }

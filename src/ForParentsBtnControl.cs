@@ -22,7 +22,7 @@ public class ForParentsBtnControl : MonoBehaviour {
 		// Only a correct typed answer marks the message as read and opens the parents' area; a
 		// wrong answer or Cancel leaves both unchanged.
 		NativeDialogs.Instance.ShowPromptMessageBox(string.Empty,q,new string[]{strCancel,strSubmit},true,(prompt,button)=>{
-			if(answer.ToString()==prompt)
+			if(button==strSubmit && answer.ToString()==prompt)
 			{
 				GameManager.Instance().SaveParentsZoneNewMsgFlag();//设置关键字存储
 				GameUtility.GoToSceneName ("ParentsZone", true);

@@ -59,11 +59,10 @@ public class GlobalVariable_Android : MonoBehaviour
          Debug.Log("LoadAppConfigData");
 
         string configDataStr = string.Empty;
-        // fileName is never combined into path, so the read uses an empty path.
         string fileName = "appConfigs.xml";
-        string path = string.Empty;
+        string path = Path.Combine(Application.persistentDataPath, fileName);
 
-        // Any read failure, including a bad or missing path, is swallowed and reported as an empty
+        // Any read failure, such as a missing file, is swallowed and reported as an empty
         // string, so callers must treat empty as no config.
         try
         {

@@ -43,9 +43,8 @@ public class HomeScene : MonoBehaviour
 			clone.transform.localPosition= new Vector3(0, 0, 0);
 			clone.name = "ShareControl";
 			IsHaveShareControlListen = true;
+			DontDestroyOnLoad (clone);
 		}
-
-		DontDestroyOnLoad (clone);
 
 		if (!GameManager.Instance().GetHasGoneToMapFlag()) {
 			BtnMapScaleInOut ();
@@ -157,7 +156,7 @@ public class HomeScene : MonoBehaviour
 		string  str4 = GameUtility.LocalizedString ("Submit");
 		NativeDialogs.Instance.ShowPromptMessageBox(string.Empty, str2, new string[] { str3, str4 }, true, (string prompt,string button) =>
 		                                          {
-			if (answer.ToString() == prompt && !buttonHasClicked)
+			if (button == str4 && answer.ToString() == prompt && !buttonHasClicked)
 			{
 				buttonHasClicked = true;
 				GameManager.Instance().SaveParentsZoneNewMsgFlag();
@@ -183,7 +182,7 @@ public class HomeScene : MonoBehaviour
 		string  str4 = GameUtility.LocalizedString ("Submit");
 		NativeDialogs.Instance.ShowPromptMessageBox(string.Empty, str2, new string[] { str3, str4 }, true, (string prompt,string button) =>
 		{
-			if (answer.ToString() == prompt)
+			if (button == str4 && answer.ToString() == prompt)
 				{
 					this.CheckInternet("FB");
 				}
@@ -198,7 +197,7 @@ public class HomeScene : MonoBehaviour
 		string  str4 = GameUtility.LocalizedString ("Submit");
 		NativeDialogs.Instance.ShowPromptMessageBox(string.Empty, str2, new string[] { str3, str4 }, true, (string prompt,string button) =>
 		      {
-				if (answer.ToString() == prompt)
+				if (button == str4 && answer.ToString() == prompt)
 				{
 					this.CheckInternet("QQ");
 				}
@@ -213,7 +212,7 @@ public class HomeScene : MonoBehaviour
 		string  str4 = GameUtility.LocalizedString ("Submit");
 		NativeDialogs.Instance.ShowPromptMessageBox(string.Empty, str2, new string[] { str3, str4 }, true, (string prompt,string button) =>
 		             {
-				if (answer.ToString() == prompt)
+				if (button == str4 && answer.ToString() == prompt)
 				{
 					this.CheckInternet("Wechat");
 				}
@@ -228,7 +227,7 @@ public class HomeScene : MonoBehaviour
 		string  str4 = GameUtility.LocalizedString ("Submit");
 		NativeDialogs.Instance.ShowPromptMessageBox(string.Empty, str2, new string[] { str3, str4 }, true, (string prompt,string button) =>
 		         {
-			if (answer.ToString() == prompt)
+			if (button == str4 && answer.ToString() == prompt)
 			{
 				this.CheckInternet("Weibo");
 			}

@@ -27,9 +27,9 @@ public class LoadAppConfig : MonoBehaviour {
 		HTTP.Request r = new HTTP.Request("GET", url);
 		yield return r.Send();        
 
-		// Only a non-empty web reply replaces the cached settings; on failure the bundled file is
-		// read but not saved, so the older cache stays.
-		if (r.exception == null) {
+		// Only a non-empty web reply with status 200 replaces the cached settings; on failure the
+		// bundled file is read but not saved, so the older cache stays.
+		if (r.exception == null && r.response.status == 200) {
 			Debug.Log (r.response.status);
 			configData=r.response.Text;
 			Debug.Log ("web configData:"+configData);

@@ -30,9 +30,9 @@ public class OurAdsInfo : MonoBehaviour {
             string strCancel = GameUtility.LocalizedString("Cancel");
             string strSubmit = GameUtility.LocalizedString("Submit");						
 			// The callback runs after the dialog closes, so answer is captured and compared as
-			// text; Cancel sends the same callback, so only a matching typed answer passes.
+			// text; Cancel sends the same callback, so only Submit with a matching typed answer passes.
 			NativeDialogs.Instance.ShowPromptMessageBox(string.Empty,q,new string[]{strCancel,strSubmit},true,(prompt,button)=>{
-				if(answer.ToString()==prompt)
+				if(button==strSubmit && answer.ToString()==prompt)
 				{
 					GoToAd();
 				}				

@@ -124,7 +124,7 @@ public class ParentsZoneSceneControl : MonoBehaviour
 
 		void OnBack ()
 		{
-				if (canShowWebView) {
+				if (canShowWebView && _webView != null) {
 						_webView.Hide (false, UniWebViewTransitionEdge.None, 0.4f, null);
 						Destroy (_webView);
 						_webView.OnReceivedMessage -= OnReceivedMessage;

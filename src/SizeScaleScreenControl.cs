@@ -9,15 +9,15 @@ public class SizeScaleScreenControl : MonoBehaviour {
 	void Start () {
         if (AspectRatios.GetAspectRatio() == AspectRatio.Aspect16by9)
         {
-            transform.localScale = new Vector2(0.85f,0.85f);
+            transform.localScale = new Vector3(0.85f,0.85f,1f);
         }
         if (AspectRatios.GetAspectRatio() == AspectRatio.Aspect5by3)
         {
-            transform.localScale = new Vector2(0.85f, 0.85f);
+            transform.localScale = new Vector3(0.85f, 0.85f, 1f);
         }
         if (AspectRatios.GetAspectRatio() == AspectRatio.Aspect16by10)
         {
-            transform.localScale = new Vector2(0.85f, 0.85f);
+            transform.localScale = new Vector3(0.85f, 0.85f, 1f);
         }
 	}
 		

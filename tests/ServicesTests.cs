@@ -62,7 +62,7 @@ public class ServicesTests : GameTest
 		PaymentManager.Instance.LoadStore();
 		Play("wait 0.2");
 		Assert.Contains(Engine.Output, l => l.StartsWith("[dialog] StoreKit Init Failed"));
-		Play("tap OnBack", "wait 0.5");
+		Play("send ParentsZoneSceneControl CloseView", "tap OnBack", "wait 0.5");
 		Assert.True(Application.loadedLevelName == "Home" && Printed("[webview] hide"));
 		Engine.Output.Clear();
 		PaymentManager.Instance.LoadStore();
@@ -91,22 +91,32 @@ public class ServicesTests : GameTest
 		return "http://127.0.0.1:" + port + "/";
 	}
 
+	// The loader runs against a local server that answers once with status and body.
+	static void Serve(int status, string body)
+	{
+		string url = FreeUrl();
+		var http = new HttpListener();
+		http.Prefixes.Add(url);
+		http.Start();
+		try
+		{
+			http.GetContextAsync().ContinueWith(t => { byte[] b = Encoding.UTF8.GetBytes(body); t.Result.Response.StatusCode = status; t.Result.Response.OutputStream.Write(b, 0, b.Length); t.Result.Response.Close(); });
+			RunLoaderAgainst(url);
+		}
+		finally { http.Close(); }
+	}
+
 	[Fact]
 	public void AppConfigCachesOnlyAWebReplyAndKeepsOneLoader()
 	{
 		RunLoaderAgainst(FreeUrl());
 		Assert.True(Printed("local configData:" + Resources.Load("configData")));
 		Assert.Equal("", PlayerPrefs.GetString("AppConfigData", ""));
-		string url = FreeUrl(), reply = "{\"GG\":\"1\",\"TC\":\"0\"}";
-		var http = new HttpListener();
-		http.Prefixes.Add(url);
-		http.Start();
-		try
-		{
-			http.GetContextAsync().ContinueWith(t => { byte[] b = Encoding.UTF8.GetBytes(reply); t.Result.Response.OutputStream.Write(b, 0, b.Length); t.Result.Response.Close(); });
-			RunLoaderAgainst(url);
-		}
-		finally { http.Close(); }
+		string reply = "{\"GG\":\"1\",\"TC\":\"0\"}";
+		Serve(200, reply);
+		Assert.Equal(reply, PlayerPrefs.GetString("AppConfigData", ""));
+		Serve(500, "error page");
+		Assert.True(Printed("load app config fail"));
 		Assert.Equal(reply, PlayerPrefs.GetString("AppConfigData", ""));
 		Play("load Setting", "load Home", "wait 0.5");
 		Assert.Single(UnityEngine.Object.FindObjectsOfType<LoadAppConfig>());
@@ -123,10 +133,10 @@ public class ServicesTests : GameTest
 		Assert.False(GlobalVariable.isOurAdsGetLocal);
 		Assert.True(Printed("[sound] Sounds/Common/mapBgMusic"));
 		Play("send OurAdsInfo adViewClicked");
-		Play("answer Submit " + (GateAnswer() + 1));
+		Play("answer " + GameUtility.LocalizedString("Submit") + " " + (GateAnswer() + 1));
 		Assert.False(Printed("[url] itms-apps://itunes.apple.com/app/id777"));
 		Play("send OurAdsInfo adViewClicked");
-		Play("answer Submit " + GateAnswer());
+		Play("answer " + GameUtility.LocalizedString("Submit") + " " + GateAnswer());
 		Assert.True(Printed("[url] itms-apps://itunes.apple.com/app/id777"));
 		Play("tap OnBack", "wait 0.5");
 		Assert.Equal("Map", Application.loadedLevelName);
@@ -165,6 +175,16 @@ public class ServicesTests : GameTest
 		Assert.Contains("[ad] GDTMobBingingAndroid.ShowBanner", third);
 		Assert.Contains("[ad] BaiduMobBindingAndroid.InterstitialAdSetUp YOUR_BAIDU_APP_ID YOUR_BAIDU_APP_SPEC YOUR_BAIDU_INTERSTITIAL_ID", third);
 		Assert.Contains("[ad] MiMobBingingAndroid.ShowBanner", Ads(null));
+	}
+
+	[Fact]
+	public void AdsWithNoMiShareTakeBaiduAgainAfterGdt()
+	{
+		Ads("{\"GG\":\"1\",\"TC\":\"1\",\"b_mi\":\"0\",\"b_gdt\":\"1\",\"b_baidu\":\"1\",\"i_mi\":\"0\",\"i_gdt\":\"1\",\"i_baidu\":\"1\"}");
+		Assert.Contains("[ad] GDTMobBingingAndroid.ShowBanner", Ads(null));
+		string[] third = Ads(null);
+		Assert.Contains("[ad] BaiduMobBindingAndroid.ShowBanner", third);
+		Assert.Contains("[ad] BaiduMobBindingAndroid.InterstitialAdSetUp YOUR_BAIDU_APP_ID YOUR_BAIDU_APP_SPEC YOUR_BAIDU_INTERSTITIAL_ID", third);
 	}
 
 	[Fact]

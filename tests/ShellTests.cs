@@ -26,6 +26,7 @@ public class ShellTests : GameTest
 		Assert.NotEqual(1f, Scale("newIcon"));
 		Play("tap SettingClick", "wait 1", "tap OnBackHome", "wait 1");
 		Assert.Equal("Home", Application.loadedLevelName);
+		Assert.Null(Find("lockIcon"));
 		Assert.Single(Object.FindObjectsOfType<Transform>(), t => t.name == "ShareControl");
 	}
 
@@ -59,18 +60,18 @@ public class ShellTests : GameTest
 	{
 		Assert.NotNull(Find("readFlag"));
 		Play("tap ShoppingClick", "answer " + GameUtility.LocalizedString("Cancel"), "wait 1");
-		Play("tap ShoppingClick", "answer " + GameUtility.LocalizedString("Submit"), "answer Submit 0", "wait 1");
-		Play("tap ForParentsClick", "answer Submit 1000", "wait 1");
+		Play("tap ShoppingClick", "answer " + GameUtility.LocalizedString("Submit"), "answer " + GameUtility.LocalizedString("Submit") + " 0", "wait 1");
+		Play("tap ForParentsClick", "answer " + GameUtility.LocalizedString("Submit") + " 1000", "wait 1");
 		Assert.Equal("Home", Application.loadedLevelName);
 		Assert.False(GameManager.Instance().GetParentsZoneNewMsgHasRead());
 		Play("tap ShoppingClick", "answer " + GameUtility.LocalizedString("Submit"));
-		Play("answer Submit " + Answer(), "wait 1");
+		Play("answer " + GameUtility.LocalizedString("Submit") + " " + Answer(), "wait 1");
 		Assert.Equal("ParentsZone", Application.loadedLevelName);
 		Assert.True(GameManager.Instance().GetParentsZoneNewMsgHasRead());
 		Play("load Home", "wait 1");
 		Assert.Null(Find("readFlag"));
 		Play("tap ForParentsClick");
-		Play("answer Submit " + Answer(), "wait 1");
+		Play("answer " + GameUtility.LocalizedString("Submit") + " " + Answer(), "wait 1");
 		Assert.Equal("ParentsZone", Application.loadedLevelName);
 	}
 

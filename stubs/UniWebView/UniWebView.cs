@@ -1,6 +1,6 @@
 // Stand-in for UniWebView (v2 API): Load requests the url through HttpClient (a file url or path is read) in the
 // background and reports OnLoadComplete on the main loop; nothing is drawn. The host passes a page's messages
-// on with ReceivedMessage(raw) ("send <object> ReceivedMessage <raw>").
+// on with ReceivedMessage(raw) ("send <object> ReceivedMessage <raw>"), and the view's own close button with CloseView.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -109,5 +109,14 @@ public class UniWebView : MonoBehaviour
 	{
 		if (OnReceivedMessage != null)
 			OnReceivedMessage(this, new UniWebViewMessage(rawMessage));
+	}
+
+	// Host-facing: the view's own close button; the view hides and goes when the game agrees.
+	public void CloseView()
+	{
+		if (OnWebViewShouldClose != null && OnWebViewShouldClose(this)) {
+			Hide(false, UniWebViewTransitionEdge.None, 0f, null);
+			Destroy(this);
+		}
 	}
 }

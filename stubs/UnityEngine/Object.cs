@@ -31,6 +31,7 @@ namespace UnityEngine
 		public static void DestroyImmediate(Object obj) { Engine.DestroyNow(obj); }
 		public static void DontDestroyOnLoad(Object target)
 		{
+			if (target == null) throw new ArgumentNullException("target");
 			GameObject go = target is Component ? ((Component)target).gameObject : target as GameObject;
 			if (go != null) go.transform.root.gameObject.keep = true;
 		}
