@@ -108,6 +108,9 @@ public class BD_B1_SceneControl : MonoBehaviour
 				if(bad_parts[i].name == "Bad_Wheel"){
 					good_wheel.SetActive(true);
 				}
+				if(bad_parts[i].name == "Bad_Backmirror"){
+					good_backmirror1.SetActive(true);
+				}
 			}
 		}
 		TweenParms tp = new TweenParms();

@@ -122,6 +122,7 @@ public class BD_B2_SceneControl : MonoBehaviour
 	{
 		if(gameState == GAME_STATE.Can_WATER_CLEANED){
 			waterJet.SetActive(true);
+			gameState = GAME_STATE.WATER_CLEANED;
 		} else {
 			
 		}

@@ -30,7 +30,7 @@ public class BD_B2_TeleControl : MonoBehaviour
 	
 	void OnWaterButtonDown()
 	{
-		// The water jet can be started again while the state stays Can_WATER_CLEANED.
+		// The water jet starts once: StartWater moves the state on from Can_WATER_CLEANED.
 		if(gameControl.gameState == BD_B2_SceneControl.GAME_STATE.Can_WATER_CLEANED){
 			gameControl.StartWater();
 			waterButton2.SetActive(true);

@@ -89,8 +89,7 @@ public class BodyPartsInit : MonoBehaviour
 
 			groupItemContent = groupItem[jobCnt].ToString();
 			
-			// An empty round string is skipped without counting, so jobCnt moves on while
-			// currentItemCount does not; with trailing empty entries jobCnt can run past the list.
+			// An empty round string places nothing: it still counts, and the next round follows at once.
 			if(groupItemContent != string.Empty)
 			{
 				
@@ -105,10 +104,13 @@ public class BodyPartsInit : MonoBehaviour
 					Debug.Log("groupItemContent_Item:"+item_Array[i]);
 					PlaceObject(item_Array[i],i);
 				}
-
-				currentItemCount++;
+			}
+			else
+			{
+				Invoke("AddObject",0f);
 			}
 			
+			currentItemCount++;
 			jobCnt++;
 			
 		}

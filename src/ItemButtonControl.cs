@@ -126,8 +126,8 @@ public class ItemButtonControl : MonoBehaviour {
 			// It is marked placed even when the target is gone, which stops the checks.
 			hasPlaced = true;
 			if(targetObj) {
-				if(soundEffect != string.Empty) {
-					// guiderSoundContrl may be null if there is no "GuiderSound" object.
+				// guiderSoundContrl is null if there is no "GuiderSound" object.
+				if(soundEffect != string.Empty && guiderSoundContrl) {
 					guiderSoundContrl.PlaySoundList(soundEffect);
 				}
 				
@@ -152,7 +152,7 @@ public class ItemButtonControl : MonoBehaviour {
 		string soundName = packName;
 		// Levels 103 and 203 play one shared touch sound instead of the item's name.
 		if(GlobalVariable.level == 103 || GlobalVariable.level == 203) {
-			guiderSoundContrl.PlayCommonSound("touchMap");
+			if(guiderSoundContrl) guiderSoundContrl.PlayCommonSound("touchMap");
 		} else {
 			Debug.Log (GlobalVariable.soundPath + soundName);
 			AudioClip ac = (AudioClip)Resources.Load(GlobalVariable.soundPath + soundName);

@@ -69,8 +69,7 @@ public class TPSceneD5_Car : MonoBehaviour {
         truck_animator1.enabled=true;
 
         if(soundDigging != null) {    
-            // ac is assigned only when a clip is set; DigEnd and StopEffectSound call Stop on it
-            // without a null check.
+            // ac is assigned only when a clip is set; DigEnd and StopEffectSound stop it if so.
             ac = SoundManager.PlaySFX(soundDigging, false, 0f, float.MaxValue, float.MaxValue); 
         }
         
@@ -81,7 +80,7 @@ public class TPSceneD5_Car : MonoBehaviour {
     public void DigEnd()
     {
 
-        ac.Stop();
+        if (ac != null) ac.Stop();
 
         // OnEnd is where the game control marks the car full and removes one pit piece.
         if (OnEnd != null)
@@ -114,7 +113,7 @@ public class TPSceneD5_Car : MonoBehaviour {
 
     public void StopEffectSound() 
     {
-        ac.Stop();
+        if (ac != null) ac.Stop();
     }
 
 

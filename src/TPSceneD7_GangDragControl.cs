@@ -227,8 +227,9 @@ public class TPSceneD7_GangDragControl : MonoBehaviour
 		
 		if(SubTarget1 != null && target.name == SubTarget1.name){
 			if(SoundGangMatching != null){
-				this.Gang01.SetActive(true);
+				SoundManager.PlaySFX(SoundGangMatching, false, 0);
 			}
+			this.Gang01.SetActive(true);
 
 			this.Gang03.SetActive(true);
 			

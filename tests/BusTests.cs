@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -14,7 +15,13 @@ public class BusTests : GameTest
 
 	static void PlaceParts(string scene, int level, params string[] parts)
 	{
-		Play("load " + scene + " " + level, "wait 2", "drag " + parts[0] + " -2 1", "drag " + parts[1] + " 0 1");
+		Play("load " + scene + " " + level);
+		DragParts(level, parts);
+	}
+
+	static void DragParts(int level, params string[] parts)
+	{
+		Play("wait 2", "drag " + parts[0] + " -2 1", "drag " + parts[1] + " 0 1");
 		Assert.Null(Find(parts[2]));
 		Play("wait 1.5", "drag " + parts[2] + " 2 1", "wait 1.5");
 		Assert.True(Find("Award").activeSelf);
@@ -36,6 +43,21 @@ public class BusTests : GameTest
 		PlaceParts("BD_C1", 906, "window", "lights", "mirror");
 		Assert.Equal("BD_C2", Application.loadedLevelName);
 		Assert.True(GameManager.Instance().GetHasGoneToNewGameFlag("BD1"));
+	}
+
+	[Fact]
+	public void PartsGamesGoPastAnEmptyRound()
+	{
+		string file = Path.Combine(Engine.ResourcesRoot, "Parts", "BD_C1-" + Guid.NewGuid() + ".txt");
+		File.WriteAllText(file, File.ReadAllText(Path.Combine(Engine.ResourcesRoot, "Parts", "BD_C1.txt")).Replace("[\"k01|k02\",", "[\"k01|k02\",\"\","));
+		try
+		{
+			GlobalVariable.level = 906;
+			Engine.LoadNow("BD_C1");
+			Find("BD_C1_SceneControl").GetComponent<BodyPartsInit>().configDataName = "Parts/" + Path.GetFileNameWithoutExtension(file);
+			DragParts(906, "window", "lights", "mirror");
+		}
+		finally { File.Delete(file); }
 	}
 
 	[Fact]

@@ -73,7 +73,9 @@ public class ConstructionTests : GameTest
 	{
 		Play("load GameTransport-D7 603", "wait 2");
 		Assert.NotNull(Find("Hand"));
-		Play("drag GangWhole01 -2 0", "wait 1", "drag GangWhole02 2 0", "wait 1");
+		Play("drag GangWhole01 -2 0", "wait 1");
+		Assert.True(Printed("[sound] Sounds/Construction/D7-gangMatching") && Find("Gang01") != null);
+		Play("drag GangWhole02 2 0", "wait 1");
 		Assert.True(new[] { "Gang01", "Gang02", "Gang03", "Gang04" }.All(g => Find(g) != null));
 		Assert.Null(Find("Hand"));
 		Assert.NotEqual(0f, Find("Wheel01").transform.eulerAngles.z);
