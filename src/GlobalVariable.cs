@@ -112,21 +112,21 @@ public class GlobalVariable : MonoBehaviour
     {
         // Only "-sc" or "-tc" is ever returned: English and any other value fall through to the
         // Traditional suffix, so asset names need only those two variants.
-        string prefix = "-sc";
+        string suffix = "-sc";
         if (osLanguage == OSLanguage.SimplifiedChinese)
         {
-            prefix = "-sc";
+            suffix = "-sc";
         }
         else if (osLanguage == OSLanguage.TraditionalChinese)
         {
-            prefix = "-tc";
+            suffix = "-tc";
         }
         else
         {
-            prefix = "-tc";
+            suffix = "-tc";
         }
         
-        return prefix;
+        return suffix;
     }
 
     // 开关背景音乐
