@@ -137,26 +137,26 @@ public class HomeScene : MonoBehaviour
     }
     
     void ShoppingClick() {
-		string  str1 = GameUtility.LocalizedString ("title2");
-		string  str2 = GameUtility.LocalizedString ("Cancel");
-		string  str3 = GameUtility.LocalizedString ("Submit");
-		NativeDialogs.Instance.ShowMessageBox(string.Empty, str1, new string[] { str2, str3 }, false, (string btn) =>
+		string  message = GameUtility.LocalizedString ("title2");
+		string  strCancel = GameUtility.LocalizedString ("Cancel");
+		string  strSubmit = GameUtility.LocalizedString ("Submit");
+		NativeDialogs.Instance.ShowMessageBox(string.Empty, message, new string[] { strCancel, strSubmit }, false, (string btn) =>
 		                                        {
-			if (btn == str3) {
+			if (btn == strSubmit) {
 				GoToParentZoneClick();
 			}
 		});
     }
     
 	void GoToParentZoneClick() {
-		string  str1 = GameUtility.LocalizedString ("ForParents");
+		string  forParents = GameUtility.LocalizedString ("ForParents");
 		int answer = 0;
-		string  str2 = str1 + GameUtility.LocalizedString ("ForParentsQT") + GameUtility.GetParentQuestion(out answer);
-		string  str3 = GameUtility.LocalizedString ("Cancel");
-		string  str4 = GameUtility.LocalizedString ("Submit");
-		NativeDialogs.Instance.ShowPromptMessageBox(string.Empty, str2, new string[] { str3, str4 }, true, (string prompt,string button) =>
+		string  question = forParents + GameUtility.LocalizedString ("ForParentsQT") + GameUtility.GetParentQuestion(out answer);
+		string  strCancel = GameUtility.LocalizedString ("Cancel");
+		string  strSubmit = GameUtility.LocalizedString ("Submit");
+		NativeDialogs.Instance.ShowPromptMessageBox(string.Empty, question, new string[] { strCancel, strSubmit }, true, (string prompt,string button) =>
 		                                          {
-			if (button == str4 && answer.ToString() == prompt && !buttonHasClicked)
+			if (button == strSubmit && answer.ToString() == prompt && !buttonHasClicked)
 			{
 				buttonHasClicked = true;
 				GameManager.Instance().SaveParentsZoneNewMsgFlag();
@@ -175,14 +175,14 @@ public class HomeScene : MonoBehaviour
 	}
 
 	public void ShowShareViewFB() {
-		string  str1 = GameUtility.LocalizedString ("ForParents");
+		string  forParents = GameUtility.LocalizedString ("ForParents");
 		int answer = 0;
-		string  str2 = str1 + GameUtility.LocalizedString ("ForParentsQT") + GameUtility.GetParentQuestion(out answer);
-		string  str3 = GameUtility.LocalizedString ("Cancel");
-		string  str4 = GameUtility.LocalizedString ("Submit");
-		NativeDialogs.Instance.ShowPromptMessageBox(string.Empty, str2, new string[] { str3, str4 }, true, (string prompt,string button) =>
+		string  question = forParents + GameUtility.LocalizedString ("ForParentsQT") + GameUtility.GetParentQuestion(out answer);
+		string  strCancel = GameUtility.LocalizedString ("Cancel");
+		string  strSubmit = GameUtility.LocalizedString ("Submit");
+		NativeDialogs.Instance.ShowPromptMessageBox(string.Empty, question, new string[] { strCancel, strSubmit }, true, (string prompt,string button) =>
 		{
-			if (button == str4 && answer.ToString() == prompt)
+			if (button == strSubmit && answer.ToString() == prompt)
 				{
 					this.CheckInternet("FB");
 				}
@@ -190,14 +190,14 @@ public class HomeScene : MonoBehaviour
 	}
 
 	public void ShowShareViewQQ() {
-		string  str1 = GameUtility.LocalizedString ("ForParents");
+		string  forParents = GameUtility.LocalizedString ("ForParents");
 		int answer = 0;
-		string  str2 = str1 + GameUtility.LocalizedString ("ForParentsQT") + GameUtility.GetParentQuestion(out answer);
-		string  str3 = GameUtility.LocalizedString ("Cancel");
-		string  str4 = GameUtility.LocalizedString ("Submit");
-		NativeDialogs.Instance.ShowPromptMessageBox(string.Empty, str2, new string[] { str3, str4 }, true, (string prompt,string button) =>
+		string  question = forParents + GameUtility.LocalizedString ("ForParentsQT") + GameUtility.GetParentQuestion(out answer);
+		string  strCancel = GameUtility.LocalizedString ("Cancel");
+		string  strSubmit = GameUtility.LocalizedString ("Submit");
+		NativeDialogs.Instance.ShowPromptMessageBox(string.Empty, question, new string[] { strCancel, strSubmit }, true, (string prompt,string button) =>
 		      {
-				if (button == str4 && answer.ToString() == prompt)
+				if (button == strSubmit && answer.ToString() == prompt)
 				{
 					this.CheckInternet("QQ");
 				}
@@ -205,14 +205,14 @@ public class HomeScene : MonoBehaviour
 	}
 
 	public void ShowShareViewWechat() {
-		string  str1 = GameUtility.LocalizedString ("ForParents");
+		string  forParents = GameUtility.LocalizedString ("ForParents");
 		int answer = 0;
-		string  str2 = str1 + GameUtility.LocalizedString ("ForParentsQT") + GameUtility.GetParentQuestion(out answer);
-		string  str3 = GameUtility.LocalizedString ("Cancel");
-		string  str4 = GameUtility.LocalizedString ("Submit");
-		NativeDialogs.Instance.ShowPromptMessageBox(string.Empty, str2, new string[] { str3, str4 }, true, (string prompt,string button) =>
+		string  question = forParents + GameUtility.LocalizedString ("ForParentsQT") + GameUtility.GetParentQuestion(out answer);
+		string  strCancel = GameUtility.LocalizedString ("Cancel");
+		string  strSubmit = GameUtility.LocalizedString ("Submit");
+		NativeDialogs.Instance.ShowPromptMessageBox(string.Empty, question, new string[] { strCancel, strSubmit }, true, (string prompt,string button) =>
 		             {
-				if (button == str4 && answer.ToString() == prompt)
+				if (button == strSubmit && answer.ToString() == prompt)
 				{
 					this.CheckInternet("Wechat");
 				}
@@ -220,14 +220,14 @@ public class HomeScene : MonoBehaviour
 	}
 
 	public void ShowShareViewWeibo() {
-		string  str1 = GameUtility.LocalizedString ("ForParents");
+		string  forParents = GameUtility.LocalizedString ("ForParents");
 		int answer = 0;
-		string  str2 = str1 + GameUtility.LocalizedString ("ForParentsQT") + GameUtility.GetParentQuestion(out answer);
-		string  str3 = GameUtility.LocalizedString ("Cancel");
-		string  str4 = GameUtility.LocalizedString ("Submit");
-		NativeDialogs.Instance.ShowPromptMessageBox(string.Empty, str2, new string[] { str3, str4 }, true, (string prompt,string button) =>
+		string  question = forParents + GameUtility.LocalizedString ("ForParentsQT") + GameUtility.GetParentQuestion(out answer);
+		string  strCancel = GameUtility.LocalizedString ("Cancel");
+		string  strSubmit = GameUtility.LocalizedString ("Submit");
+		NativeDialogs.Instance.ShowPromptMessageBox(string.Empty, question, new string[] { strCancel, strSubmit }, true, (string prompt,string button) =>
 		         {
-			if (button == str4 && answer.ToString() == prompt)
+			if (button == strSubmit && answer.ToString() == prompt)
 			{
 				this.CheckInternet("Weibo");
 			}
