@@ -663,18 +663,18 @@ public class AdsBannerControl_Android : MonoBehaviour
 	/// </summary>
 	int GetAdsShowRate(string key)
 	{
-		string mi=string.Empty;
+		string rate=string.Empty;
 		string configData=PlayerPrefs.GetString("AppConfigData",string.Empty);
-		mi=GetKeyValue(key,configData);
+		rate=GetKeyValue(key,configData);
 		
-		if(mi==string.Empty || mi==null)
+		if(rate==string.Empty || rate==null)
 		{
 			return 50;
 		}
 		else
 		{
 			int result;
-			if(!int.TryParse(mi,out result))
+			if(!int.TryParse(rate,out result))
 			{
 				return 50;
 			}

@@ -10,8 +10,8 @@ public class NetworkHelpControl : MonoBehaviour {
 		// Builds a file base URL for the help folder in persistent data so the relative image in
 		// the HTML resolves there; spaces are escaped for the URL.
 		string path =  "file:/" + Application.persistentDataPath.Replace("/", "//").Replace(" ", "%20")+ "//NetworkTip//";
-		string main = "<html><body><img src=\"image1.jpg\"></img></body></html>"; //dummy html
-		webview.LoadHTMLString(main, path);
+		string html = "<html><body><img src=\"image1.jpg\"></img></body></html>"; //dummy html
+		webview.LoadHTMLString(html, path);
 		webview.Show(false,UniWebViewTransitionEdge.None,0.4f,null);		
 	}
 }

@@ -25,11 +25,11 @@ public class OurAdsControl : MonoBehaviour {
         print(returnValue);
         // Expects "appId|||url|||flag"; fewer than three parts throws here. Empty parts are
         // dropped, so an empty field shifts the rest.
-        string[] ss = returnValue.Split(new string[] { "|||" }, System.StringSplitOptions.RemoveEmptyEntries);
+        string[] parts = returnValue.Split(new string[] { "|||" }, System.StringSplitOptions.RemoveEmptyEntries);
 
-        GlobalVariable.ourAdsInterstitialAppId = ss[0];
-        GlobalVariable.ourAdsInterstitialUrl = ss[1];
-        string s = ss[2];
+        GlobalVariable.ourAdsInterstitialAppId = parts[0];
+        GlobalVariable.ourAdsInterstitialUrl = parts[1];
+        string s = parts[2];
         // Flag "1" means the promotion is loaded from the web; anything else uses local content.
         if (s == "1")
         {

@@ -47,9 +47,9 @@ public class OurAdsInfo : MonoBehaviour {
     void GoToAd()
     {
         // Builds a store link from the app id saved by OurAdsControl before this scene loaded.
-        string pGAreatUrl = "itms-apps://itunes.apple.com/app/id" + GlobalVariable.ourAdsInterstitialAppId;
-        print(pGAreatUrl);
-        Application.OpenURL(pGAreatUrl);
+        string storeUrl = "itms-apps://itunes.apple.com/app/id" + GlobalVariable.ourAdsInterstitialAppId;
+        print(storeUrl);
+        Application.OpenURL(storeUrl);
     }
     #endregion   
 
