@@ -21,7 +21,6 @@ public class BgSoundControl : MonoBehaviour
 
 	public void Stop ()
 	{
-		AudioSource aud = GetComponent<AudioSource> ();
-		aud.Stop ();
+		GetComponent<AudioSource> ().Stop ();
 	}
 }

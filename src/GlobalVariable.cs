@@ -195,9 +195,7 @@ public class GlobalVariable : MonoBehaviour
     //获取当前操作系统的语言版本
     public static string GetDeviceOSLanguage()
     {
-        string tmpLanguageString = string.Empty;
-
-        return tmpLanguageString;
+        return string.Empty;
     }
     
     //切换简体中文或繁体中文
@@ -238,14 +236,12 @@ public class GlobalVariable : MonoBehaviour
     {
         // The result depends on tk2dSpriteCollectionName, so LevelInitSettingData must run for the
         // current level first; levels that clear the name leave just the folder path.
-        string assetPath = "Transports/tk2dSpriteCollectionData/" + tk2dSpriteCollectionName;
-        return assetPath;
+        return "Transports/tk2dSpriteCollectionData/" + tk2dSpriteCollectionName;
     }
 
     public static string LevelFontAssetPath()
     {
-        string fontAssetPath = "Transports/tk2dFontData/" + tk2dFontDataName;
-        return fontAssetPath;
+        return "Transports/tk2dFontData/" + tk2dFontDataName;
     }
 
     // 初始化当前关卡所需要的设置数据
@@ -786,8 +782,7 @@ public class GlobalVariable : MonoBehaviour
         // Range with ints excludes the upper bound, so i is 1 to 9, giving names good1 through
         // good9; raising the clip count means raising 10.
         int i = UnityEngine.Random.Range(1, 10);    //前包后不包
-        string goodPath = "Sounds/Common/good"+ i;
-        return goodPath;
+        return "Sounds/Common/good"+ i;
     }
 
     //随机获取稳住声音路径
@@ -795,8 +790,7 @@ public class GlobalVariable : MonoBehaviour
     {
         // Likewise this gives clothing1 through clothing5.
         int i = UnityEngine.Random.Range(1, 6);    //前包后不包
-        string goodPath = "Sounds/Common/clothing"+ i;
-        return goodPath;
+        return "Sounds/Common/clothing"+ i;
     }
 
 

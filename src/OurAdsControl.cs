@@ -29,9 +29,8 @@ public class OurAdsControl : MonoBehaviour {
 
         GlobalVariable.ourAdsInterstitialAppId = parts[0];
         GlobalVariable.ourAdsInterstitialUrl = parts[1];
-        string s = parts[2];
         // Flag "1" means the promotion is loaded from the web; anything else uses local content.
-        if (s == "1")
+        if (parts[2] == "1")
         {
             GlobalVariable.isOurAdsGetLocal = false;
         }

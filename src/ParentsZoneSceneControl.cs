@@ -172,14 +172,12 @@ public class ParentsZoneSceneControl : MonoBehaviour
 		
 		private void Banner1Click ()
 		{
-				string url = "itms-apps://itunes.apple.com/app/idBANNER1_APP_ID";
-				Application.OpenURL (url);
+				Application.OpenURL ("itms-apps://itunes.apple.com/app/idBANNER1_APP_ID");
 		}
 		
 		private void Banner2Click ()
 		{
-				string url = "itms-apps://itunes.apple.com/app/idBANNER2_APP_ID";
-				Application.OpenURL (url);
+				Application.OpenURL ("itms-apps://itunes.apple.com/app/idBANNER2_APP_ID");
 		}
 
 		void HandleOnVerificationComplete (VerificationResponse response)
