@@ -14,14 +14,14 @@ public class ForParentsBtnControl : MonoBehaviour {
 	void ForParentsClick()
 	{
 		//ShowPromptMessageBox
-		string strm = GameUtility.LocalizedString ("ForParents");
+		string forParents = GameUtility.LocalizedString ("ForParents");
 		int answer = 0;
-		string q = strm + GameUtility.LocalizedString ("ForParentsQT") + GameUtility.GetParentQuestion (out answer);
+		string question = forParents + GameUtility.LocalizedString ("ForParentsQT") + GameUtility.GetParentQuestion (out answer);
 		string strCancel = GameUtility.LocalizedString ("Cancel");
 		string strSubmit = GameUtility.LocalizedString ("Submit");						
 		// Only a correct typed answer marks the message as read and opens the parents' area; a
 		// wrong answer or Cancel leaves both unchanged.
-		NativeDialogs.Instance.ShowPromptMessageBox(string.Empty,q,new string[]{strCancel,strSubmit},true,(prompt,button)=>{
+		NativeDialogs.Instance.ShowPromptMessageBox(string.Empty,question,new string[]{strCancel,strSubmit},true,(prompt,button)=>{
 			if(button==strSubmit && answer.ToString()==prompt)
 			{
 				GameManager.Instance().SaveParentsZoneNewMsgFlag();//设置关键字存储

@@ -24,14 +24,14 @@ public class OurAdsInfo : MonoBehaviour {
         if (GlobalVariable.needParentsGate)
         {
             //ShowPromptMessageBox
-            string strm = GameUtility.LocalizedString("ForParents");
+            string forParents = GameUtility.LocalizedString("ForParents");
             int answer = 0;
-            string q = strm + GameUtility.LocalizedString("ForParentsQT") + GameUtility.GetParentQuestion(out answer);
+            string question = forParents + GameUtility.LocalizedString("ForParentsQT") + GameUtility.GetParentQuestion(out answer);
             string strCancel = GameUtility.LocalizedString("Cancel");
             string strSubmit = GameUtility.LocalizedString("Submit");						
 			// The callback runs after the dialog closes, so answer is captured and compared as
 			// text; Cancel sends the same callback, so only Submit with a matching typed answer passes.
-			NativeDialogs.Instance.ShowPromptMessageBox(string.Empty,q,new string[]{strCancel,strSubmit},true,(prompt,button)=>{
+			NativeDialogs.Instance.ShowPromptMessageBox(string.Empty,question,new string[]{strCancel,strSubmit},true,(prompt,button)=>{
 				if(button==strSubmit && answer.ToString()==prompt)
 				{
 					GoToAd();
