@@ -185,9 +185,9 @@ namespace UnityEngine
 			if (original is Component)
 			{
 				var comp = (Component)original;
-				var map0 = new Dictionary<Object, Object>();
-				CloneGameObject(comp.gameObject, position, rotation, map0);
-				return map0[comp];
+				var map = new Dictionary<Object, Object>();
+				CloneGameObject(comp.gameObject, position, rotation, map);
+				return map[comp];
 			}
 			return CloneGameObject((GameObject)original, position, rotation, new Dictionary<Object, Object>());
 		}
