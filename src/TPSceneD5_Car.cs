@@ -34,7 +34,7 @@ public class TPSceneD5_Car : MonoBehaviour {
 
     // Use this for initialization
     void Start () {
-        ((Component)truck_animator2).gameObject.SetActive(false);
+        truck_animator2.gameObject.SetActive(false);
     }
     
     
@@ -107,7 +107,7 @@ public class TPSceneD5_Car : MonoBehaviour {
             ac = SoundManager.PlaySFX(soundFilling, false, 0f, float.MaxValue, float.MaxValue);
         }
                 
-        ((Component)truck_animator2).gameObject.SetActive(true);
+        truck_animator2.gameObject.SetActive(true);
         truck_animator2.Play("D5_truck2_anim");
     }
 

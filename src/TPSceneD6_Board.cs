@@ -48,19 +48,19 @@ public class TPSceneD6_Board : MonoBehaviour
 		this.Items.Add(this.item05);
 		
 		for (int i = 0; i < this.Items.Count; i++) {
-			GameObject Thumbnail = this.Items[i].GetComponent<TPSceneD6_ClickItem>().thumbnailName as GameObject;
+			GameObject Thumbnail = this.Items[i].GetComponent<TPSceneD6_ClickItem>().thumbnailName;
 			Thumbnail.SetActive(false);
 		}
 
 		// The children Check01 to Check03 must exist under this object, or FindChild gives null
 		// and the next line throws.
-		this.checker01 = transform.FindChild("Check01").gameObject as GameObject;
+		this.checker01 = transform.FindChild("Check01").gameObject;
 		this.checker01.SetActive(false);
 
-		this.checker02 = transform.FindChild("Check02").gameObject as GameObject;
+		this.checker02 = transform.FindChild("Check02").gameObject;
 		this.checker02.SetActive(false);
 
-		this.checker03 = transform.FindChild("Check03").gameObject as GameObject;
+		this.checker03 = transform.FindChild("Check03").gameObject;
 		this.checker03.SetActive(false);
 
 		this.LineBox01.SetActive(false);
@@ -122,7 +122,7 @@ public class TPSceneD6_Board : MonoBehaviour
 
 		// 先將所有建材類別都隱藏起來----------------------------->
 		for (int i = 0; i < this.Items.Count; i++) {
-			GameObject Thumbnail = this.Items[i].GetComponent<TPSceneD6_ClickItem>().thumbnailName as GameObject;
+			GameObject Thumbnail = this.Items[i].GetComponent<TPSceneD6_ClickItem>().thumbnailName;
 			if (Thumbnail != null) {
 				Thumbnail.SetActive(false);
 			}
@@ -130,7 +130,7 @@ public class TPSceneD6_Board : MonoBehaviour
 
 		// 再依序在材料框內放置三項材料-------------->第一項、第二項、第三項
 		for (int i = 0; i < this.Selector.Count; i++) {
-			GameObject Thumbnail = this.Selector[i].GetComponent<TPSceneD6_ClickItem>().thumbnailName as GameObject;
+			GameObject Thumbnail = this.Selector[i].GetComponent<TPSceneD6_ClickItem>().thumbnailName;
 			if (Thumbnail != null) {
 				// Slot i gets a fixed y of 0.8, -0.3 or -1.4, and it is tied to checker i+1. The
 				// tick later shown for an item is the one for its own slot.
@@ -170,10 +170,10 @@ public class TPSceneD6_Board : MonoBehaviour
 
 		if(ItemLocation >= 0){
 			// 選中類別時
-			GameObject Thumbnail = target.GetComponent<TPSceneD6_ClickItem>().thumbnailName as GameObject;
+			GameObject Thumbnail = target.GetComponent<TPSceneD6_ClickItem>().thumbnailName;
 			
 			//設定最上層
-			tk2dSprite TempSprite = target.GetComponent<tk2dSprite>() as tk2dSprite;
+			tk2dSprite TempSprite = target.GetComponent<tk2dSprite>();
 			if (TempSprite != null) {
 				// Raised to 15 so the flying item draws above the others while it moves.
 				TempSprite.SortingOrder = 15;
@@ -224,7 +224,7 @@ public class TPSceneD6_Board : MonoBehaviour
 	{
 		GameObject obj=(e.parms as object[])[0] as GameObject;
 		obj.transform.localScale=new Vector3(1,1,1);
-		tk2dSprite TempSprite=obj.GetComponent<tk2dSprite>() as tk2dSprite;
+		tk2dSprite TempSprite=obj.GetComponent<tk2dSprite>();
 		if (TempSprite != null) {
 			TempSprite.SortingOrder = TempSprite.SortingOrder - 5;
 		}

@@ -13,7 +13,7 @@ public class TPSceneD6_ClickItem : MonoBehaviour
 	public void OnItemClick ()
 	{
 		// The board is found as a sibling named "Board" under the same parent.
-		GameObject BoardPanel = transform.parent.FindChild("Board").gameObject as GameObject;
+		GameObject BoardPanel = transform.parent.FindChild("Board").gameObject;
 		BoardPanel.GetComponent<TPSceneD6_Board>().CheckTarget(gameObject);
 
 		if (SoundClick != null) {
@@ -26,7 +26,7 @@ public class TPSceneD6_ClickItem : MonoBehaviour
 	/// </summary>
 	public void ZoomOnOver ()
 	{
-		tk2dSprite TempSprite = gameObject.GetComponent<tk2dSprite>() as tk2dSprite;
+		tk2dSprite TempSprite = gameObject.GetComponent<tk2dSprite>();
 		if (TempSprite != null) {
 			TempSprite.SortingOrder = TempSprite.SortingOrder + 5;
 		}
