@@ -106,8 +106,7 @@ public class TPSceneD5_GameControl : MonoBehaviour {
 		{
 			return;
 		}
-		bool tryToDig = Pit.GetComponent<TPSceneD5_Pit>().TryDig();
-		if (tryToDig)
+		if (Pit.GetComponent<TPSceneD5_Pit>().TryDig())
 		{
 			OnDigging = true;
 			Car.GetComponent<TPSceneD5_Car>().DigStart();
@@ -204,9 +203,8 @@ public class TPSceneD5_GameControl : MonoBehaviour {
 		
 		// While pit pieces remain the left button is unlocked again after the prompt; otherwise
 		// the round ends.
-		bool tryToDig = Pit.GetComponent<TPSceneD5_Pit>().TryDig();
 		
-		if (tryToDig)
+		if (Pit.GetComponent<TPSceneD5_Pit>().TryDig())
 		{
             // The first refill plays the continue prompt before the click-green prompt; later ones
             // play only the click-green prompt.
