@@ -31,8 +31,8 @@ public class TPSceneD5_GameControl : MonoBehaviour {
     private bool digOver = false;
     private bool isFirstClickButtonAgain = false;
 
-    void SetButtonCanClick (GameObject btn, bool flag) {
-        btn.GetComponent<BoxCollider>().enabled = flag;
+    void SetButtonCanClick (GameObject btn, bool canClick) {
+        btn.GetComponent<BoxCollider>().enabled = canClick;
     }
 
     // Use this for initialization
