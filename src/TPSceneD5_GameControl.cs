@@ -31,8 +31,8 @@ public class TPSceneD5_GameControl : MonoBehaviour {
     private bool digOver = false;
     private bool isFirstClickButtonAgain = false;
 
-    void SetButtonCanClick (GameObject btn, bool flag) {
-        btn.GetComponent<BoxCollider>().enabled = flag;
+    void SetButtonCanClick (GameObject btn, bool canClick) {
+        btn.GetComponent<BoxCollider>().enabled = canClick;
     }
 
     // Use this for initialization
@@ -106,8 +106,7 @@ public class TPSceneD5_GameControl : MonoBehaviour {
 		{
 			return;
 		}
-		bool tryToDig = Pit.GetComponent<TPSceneD5_Pit>().TryDig();
-		if (tryToDig)
+		if (Pit.GetComponent<TPSceneD5_Pit>().TryDig())
 		{
 			OnDigging = true;
 			Car.GetComponent<TPSceneD5_Car>().DigStart();
@@ -204,9 +203,8 @@ public class TPSceneD5_GameControl : MonoBehaviour {
 		
 		// While pit pieces remain the left button is unlocked again after the prompt; otherwise
 		// the round ends.
-		bool tryToDig = Pit.GetComponent<TPSceneD5_Pit>().TryDig();
 		
-		if (tryToDig)
+		if (Pit.GetComponent<TPSceneD5_Pit>().TryDig())
 		{
             // The first refill plays the continue prompt before the click-green prompt; later ones
             // play only the click-green prompt.
