@@ -29,11 +29,11 @@ public class CT_B2_Troat : MonoBehaviour {
 	{
 			// Particle effect starts 1.05 units above the cement object, at the mouth of the
 			// chute.
-			particle.transform.position = new Vector3(cement.transform.position.x,cement.transform.position.y + (float)1.05,cement.transform.position.z);
+			particle.transform.position = new Vector3(cement.transform.position.x,cement.transform.position.y + 1.05f,cement.transform.position.z);
 			particle.SetActive(true);
 			GetComponent<SelectObjectControl>().targetObject.SetActive(false);
 			// The 0.3 second pause lets the particle show before the chute starts moving.
-			Invoke("MoveTroatDown",(float)0.3);
+			Invoke("MoveTroatDown",0.3f);
 	}
 	
 	private void MoveTroatDown()
@@ -68,7 +68,7 @@ public class CT_B2_Troat : MonoBehaviour {
 			// the chute's 1 second delayed exit.
 			Destroy(cement,0.5f);
 			// World-space relative move 3.8 units up over 3 seconds.
-			TweenParms parms = new TweenParms ().Prop ("position", new Vector3 (0,(float)3.8,0), true).AutoKill (true).Ease (EaseType.Linear).Loops (1, LoopType.Yoyo).Delay (1).OnComplete(TroatMoveOutEnd);
+			TweenParms parms = new TweenParms ().Prop ("position", new Vector3 (0,3.8f,0), true).AutoKill (true).Ease (EaseType.Linear).Loops (1, LoopType.Yoyo).Delay (1).OnComplete(TroatMoveOutEnd);
 			HOTween.To (transform, 3, parms);
 			myAudioSource.Stop();
 			
@@ -87,7 +87,7 @@ public class CT_B2_Troat : MonoBehaviour {
 					bridgeBase = bridgeBase2c;
 			}
 			bridgeBase.GetComponent<FadeChangeControlForSprite>().FadeIn();
-			SoundManager.PlaySFX(finishSound,false,(float)0.1);
+			SoundManager.PlaySFX(finishSound,false,0.1f);
 			gameControl.CheckTroatOneFinish();
 	}
 }

@@ -27,7 +27,7 @@ public class CT_B3_BridgePart : MonoBehaviour {
 			fontObject.transform.parent = fontObjectPos.transform.root;
 			// The label is raised 100 in sorting order after half a second, and OnEnd lowers it by
 			// the same 100 again.
-			Invoke("ShowText",(float)0.5);
+			Invoke("ShowText",0.5f);
 	}
 	
 	void ShowText(){
@@ -58,7 +58,7 @@ public class CT_B3_BridgePart : MonoBehaviour {
 							CarMove(targetObject,carStopPoint2);
 							DrawLine();
 					}else{
-							Invoke("AddObject",(float)0.8);
+							Invoke("AddObject",0.8f);
 					}
 			}
 	}
@@ -82,7 +82,7 @@ public class CT_B3_BridgePart : MonoBehaviour {
 	
 	private void DrawLine(){
 		TweenParms parms = new TweenParms ().Prop ("localScale", new Vector3 (33.6f,0.77f,0)).AutoKill (true).Ease (EaseType.Linear).Loops (1, LoopType.Yoyo).Delay (0.5f);
-		HOTween.To (lineObject.transform, (float)20.35, parms);
+		HOTween.To (lineObject.transform, 20.35f, parms);
 	}
 	
 }

@@ -24,11 +24,11 @@ public class CT_B3_GameControl : MonoBehaviour {
 			BoatMove();
 			Game_Begin();
 			// Ship sound repeats every 20 seconds, starting 20 seconds in.
-			InvokeRepeating("PlayShipSound",(float)20,(float)20);
+			InvokeRepeating("PlayShipSound",20f,20f);
 			GetComponent<BodyPartsInit>().OnEnd += OnEnd;
 			for(int i = 0;i < birds.Length ; i++){
 					// Birds start 8, 9, 10 seconds and so on after load, so they fly spaced apart.
-					BirdMove(birds[i],i + (float)8);
+					BirdMove(birds[i],i + 8f);
 			}
 	}
 	
@@ -50,13 +50,13 @@ public class CT_B3_GameControl : MonoBehaviour {
 	private void BoatMove(){
 			// The boat loops for good, restarting from its start each time it passes 0.8 beyond
 			// the right border.
-			TweenParms parms = new TweenParms ().Prop ("position", new Vector3 (rightBorder.transform.position.x + (float)0.8,boat.transform.position.y,boat.transform.position.z)).AutoKill (true).Ease (EaseType.Linear).Loops (-1, LoopType.Restart).Delay (0);
+			TweenParms parms = new TweenParms ().Prop ("position", new Vector3 (rightBorder.transform.position.x + 0.8f,boat.transform.position.y,boat.transform.position.z)).AutoKill (true).Ease (EaseType.Linear).Loops (-1, LoopType.Restart).Delay (0);
 			HOTween.To (boat.transform, 100, parms);
 	}
 	
 	private void BirdMove(GameObject bird,float delayTime){
-			TweenParms parms = new TweenParms ().Prop ("position", new Vector3 (leftBorder.transform.position.x - (float)0.8,bird.transform.position.y,bird.transform.position.z)).AutoKill (true).Ease (EaseType.Linear).Loops (-1, LoopType.Restart).Delay (delayTime);
-			HOTween.To (bird.transform, (float)92, parms);
+			TweenParms parms = new TweenParms ().Prop ("position", new Vector3 (leftBorder.transform.position.x - 0.8f,bird.transform.position.y,bird.transform.position.z)).AutoKill (true).Ease (EaseType.Linear).Loops (-1, LoopType.Restart).Delay (delayTime);
+			HOTween.To (bird.transform, 92f, parms);
 	}
 	
 		private void HandMoveIn()
@@ -64,15 +64,15 @@ public class CT_B3_GameControl : MonoBehaviour {
 			TweenParms parms = new TweenParms ().Prop ("position", new Vector3 (0,-5,0),true).AutoKill (true).Ease (EaseType.Linear).Loops (1, LoopType.Yoyo).Delay (1);
 			// From: the hand starts 5 units below its placed position and rises to it over 0.8
 			// seconds after 1 second.
-			HOTween.From (handObject.transform, (float)0.8, parms);
+			HOTween.From (handObject.transform, 0.8f, parms);
 	}
 	
 	public void PlayRollerSound(){
-		SoundManager.PlaySFX(myAudioSource, rollerSound,true,0,(float)(0.5));
+		SoundManager.PlaySFX(myAudioSource, rollerSound,true,0,0.5f);
 	}
 	
 	public void PlayDrawLinerSound(){
-		SoundManager.PlaySFX(myAudioSource, drawLinerSound,true,0,(float)(0.5));
+		SoundManager.PlaySFX(myAudioSource, drawLinerSound,true,0,0.5f);
 	}
 	
 	public void StopSound(){
@@ -80,7 +80,7 @@ public class CT_B3_GameControl : MonoBehaviour {
 	}
 	
 	private void PlayShipSound(){
-		SoundManager.PlaySFX(shipSound,false,0,(float)0.2);
+		SoundManager.PlaySFX(shipSound,false,0,0.2f);
 	}
 	
 }

@@ -38,7 +38,7 @@ public class CT_C2_ActionButton : MonoBehaviour {
 		{
 				selectRight.SetActive(true);
 				SoundManager.PlaySFX(rightSound);
-				Invoke("ReturnState",(float)3.5);
+				Invoke("ReturnState",3.5f);
 		}
 		
 		
@@ -82,14 +82,14 @@ public class CT_C2_ActionButton : MonoBehaviour {
 				if(truckType == TruckType.Truck && hasMoved == false && gameControl.gameState == CT_C2_GameControl.CT_C2_GameState.TruckMoveOutReady){
 						hasMoved = true;
 						gameControl.TruckMoveOutScreen();
-						SoundManager.PlaySFX(myAudioSource, moveOutSound,true,0,(float)0.3);
+						SoundManager.PlaySFX(myAudioSource, moveOutSound,true,0,0.3f);
                         ClickRight();
 						return;
 				}
 				else if(truckType == TruckType.Digger && hasMoved == false && gameControl.gameState == CT_C2_GameControl.CT_C2_GameState.DiggerMoveOutReady){
 						hasMoved = true; 
 						gameControl.DiggerMoveOutScreen();
-						SoundManager.PlaySFX(myAudioSource, moveOutSound,true,0,(float)0.3);
+						SoundManager.PlaySFX(myAudioSource, moveOutSound,true,0,0.3f);
                         ClickRight();
 						return;
 				}
@@ -98,10 +98,10 @@ public class CT_C2_ActionButton : MonoBehaviour {
 						gameControl.gameState = CT_C2_GameControl.CT_C2_GameState.Roller_Action;
 						// 0.7 seconds matches the delay before the roller's move-out tween starts,
 						// so the roll animation begins as it moves.
-						Invoke("DelayPlayAnim",(float)0.7);
+						Invoke("DelayPlayAnim",0.7f);
 						hasMoved = true;
 						gameControl.RollerMoveOutScreen();
-						SoundManager.PlaySFX(myAudioSource, moveOutSound,true,0,(float)0.5);
+						SoundManager.PlaySFX(myAudioSource, moveOutSound,true,0,0.5f);
                         ClickRight();
 						return;
 				}	

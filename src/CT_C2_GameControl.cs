@@ -107,7 +107,7 @@ public class CT_C2_GameControl : MonoBehaviour {
 	
 	private void GameEnd(){
 		rollerBtn.GetComponent<AudioSource>().Stop();
-		SoundManager.PlaySFX(myAudioSource, gameEndSound,false,0,(float)(0.4));
+		SoundManager.PlaySFX(myAudioSource, gameEndSound,false,0,0.4f);
 		FindObjectOfType<SayEncourageForEndGame>().Ready();
 	}
 	
@@ -231,16 +231,16 @@ public class CT_C2_GameControl : MonoBehaviour {
 	public void RollerMoveOutScreen(){
 			// The roller leaves toward the same point the truck used, and its arrival ends the
 			// game.
-			TweenParms parms = new TweenParms ().Prop ("position", new Vector3 (truckMoveOutPoint.transform.position.x,roller.transform.position.y,roller.transform.position.z)).AutoKill (true).Ease (EaseType.Linear).Loops (1, LoopType.Yoyo).OnComplete(GameEnd).Delay ((float)0.7);
-			HOTween.To (roller.transform, (float)18, parms);
+			TweenParms parms = new TweenParms ().Prop ("position", new Vector3 (truckMoveOutPoint.transform.position.x,roller.transform.position.y,roller.transform.position.z)).AutoKill (true).Ease (EaseType.Linear).Loops (1, LoopType.Yoyo).OnComplete(GameEnd).Delay (0.7f);
+			HOTween.To (roller.transform, 18f, parms);
 			RollerForRoad();
 	}
 	
 	private void RollerForRoad(){
 			// A scale of -27.67 in x stretches and mirrors the flattened road strip after a 1.1
 			// second delay, 0.4 seconds after the roller starts, so the road appears behind it.
-			TweenParms parms = new TweenParms ().Prop ("localScale", new Vector3 ((float)-27.67,1,1)).AutoKill (true).Ease (EaseType.Linear).Loops (1, LoopType.Yoyo).Delay ((float)1.1);
-			HOTween.To (flagRoad.transform, (float)9.5, parms);
+			TweenParms parms = new TweenParms ().Prop ("localScale", new Vector3 (-27.67f,1,1)).AutoKill (true).Ease (EaseType.Linear).Loops (1, LoopType.Yoyo).Delay (1.1f);
+			HOTween.To (flagRoad.transform, 9.5f, parms);
 	}
 	
 }
