@@ -88,7 +88,7 @@ public class BD_A2_SceneControl : MonoBehaviour {
 		
 		myAudioSource = this.GetComponent<AudioSource>();
 		myAudioSource.spatialBlend = 0f;
-		(roadLine as Animator).enabled = false;
+		roadLine.enabled = false;
 		// On a return visit the bus starts already running toward the terminal, skipping the go
 		// button and intro sound.
 		if(BD_GlobalVariable.isReadyToTerminal){
@@ -120,7 +120,7 @@ public class BD_A2_SceneControl : MonoBehaviour {
 			}
 
 
-			(roadLine as Animator).enabled = true;
+			roadLine.enabled = true;
 			carHasMove = true;
 			carState = CarState.Going;
 			Invoke("CreateLeftHouse",1f);
@@ -135,7 +135,7 @@ public class BD_A2_SceneControl : MonoBehaviour {
 	void CarFisrtGo(){
 		Invoke("CreateLeftHouse",1f);
 		Invoke("CreateRightHouse",1f);
-		(roadLine as Animator).enabled = true;
+		roadLine.enabled = true;
 
 		DriverRoomShake();
 		SteeringRoration();
@@ -184,7 +184,7 @@ public class BD_A2_SceneControl : MonoBehaviour {
 		}else{
 			if(carState == CarState.Stop){
 				carState = CarState.Going;
-				(roadLine as Animator).enabled = true;
+				roadLine.enabled = true;
 				Invoke("CreateLeftHouse",1f);
 				Invoke("CreateRightHouse",1f);
 				// Resumes every HOTween tween paused in CarStop, including the shake and steering
@@ -228,7 +228,7 @@ public class BD_A2_SceneControl : MonoBehaviour {
 			// restarts them.
 			CancelInvoke();
 			IndicatorRorationStop();
-			(roadLine as Animator).enabled = false;
+			roadLine.enabled = false;
 			(btnGo.GetComponent<BoxCollider>()).enabled = false;
 
 		}
