@@ -48,10 +48,10 @@ public class BD_B1_QuestionBtn : MonoBehaviour {
 	void BoxColliderFitSize()
 	{
 		SpriteRenderer sp = GetComponent<SpriteRenderer> ();
-		float widthHalf = sp.sprite.bounds.size.x;
-		Debug.Log ("widthHalf:" + widthHalf.ToString ());
-		float heightHalf = sp.sprite.bounds.size.y;
-		GetComponent<BoxCollider> ().size = new Vector3 (widthHalf, heightHalf, 0.2f);
+		float width = sp.sprite.bounds.size.x;
+		Debug.Log ("widthHalf:" + width.ToString ());
+		float height = sp.sprite.bounds.size.y;
+		GetComponent<BoxCollider> ().size = new Vector3 (width, height, 0.2f);
 	}
 	void ImageFadeIn()
 	{
