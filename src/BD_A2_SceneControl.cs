@@ -109,14 +109,14 @@ public class BD_A2_SceneControl : MonoBehaviour {
 			// Needs at least as many entries as there are seats, since each seat reads one by
 			// position.
 			string[] tempResultCutomers = BD_GlobalVariable.customerForA3;
-			int i2 = 0;
+			int seatIndex = 0;
 			foreach(GameObject seat in customer_seats){
 				GameObject spriteGO = seat.transform.GetChild(0).gameObject;
-				GameUtility.ChangeSpriteImage(spriteGO,spriteCustomerIcons,"persone0"+tempResultCutomers[i2]);
+				GameUtility.ChangeSpriteImage(spriteGO,spriteCustomerIcons,"persone0"+tempResultCutomers[seatIndex]);
 				// Zero fade time makes passengers already seated appear instantly.
 				spriteGO.GetComponent<FadeChangeControlForSprite>().fadeInTime = 0;
 				spriteGO.GetComponent<FadeChangeControlForSprite>().FadeIn();
-				i2++;
+				seatIndex++;
 			}
 
 
@@ -203,14 +203,14 @@ public class BD_A2_SceneControl : MonoBehaviour {
 
 	}
 	void GoToBD_A3(){
-		int i2 = 0;
+		int keptCount = 0;
 		// Copies names except the one who left, in order, into the list the terminal run reads
 		// back for seat icons.
 		for(int i =0;i<customerNames.Length-1;i++){
 			if(customerNames[i]!=takeOffCustomerId){
-				BD_GlobalVariable.customerForA3[i2] =customerNames[i];
+				BD_GlobalVariable.customerForA3[keptCount] =customerNames[i];
 				print("customerForA3 : "+customerNames[i]);
-				i2++;
+				keptCount++;
 
 			}
 		}
