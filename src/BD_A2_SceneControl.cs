@@ -354,8 +354,7 @@ public class BD_A2_SceneControl : MonoBehaviour {
 		FindObjectOfType<SayEncourageForEndGame>().ReadyToScene("BD_Map");
 	}
 	void CreateRightHouse(){
-		Vector3 positionTemp = refPoints_beginR.transform.position;
-		GameObject houseClone = Instantiate(houseObjects[0],positionTemp,transform.rotation)as GameObject;
+		GameObject houseClone = Instantiate(houseObjects[0],refPoints_beginR.transform.position,transform.rotation)as GameObject;
 		int rnd = Random.Range(0,spritehouseObjects.Count);
 		SpriteRenderer houseSpriteRenderer = houseClone.GetComponent<SpriteRenderer>();
 		houseSpriteRenderer.sprite = spritehouseObjects[rnd];
@@ -394,8 +393,7 @@ public class BD_A2_SceneControl : MonoBehaviour {
 			Debug.Log("CustomerTakeOffBus");
 			GameObject waitCustomerObject = waitCustomers.Find (obj => obj.name==customerNameInSeat);
 			if(waitCustomerObject){
-				Vector3 tempPos = currentBusStationObject.transform.GetChild(0).transform.position;
-				GameObject waitCustomerClone = Instantiate(waitCustomerObject,tempPos,transform.rotation) as GameObject;
+				GameObject waitCustomerClone = Instantiate(waitCustomerObject,currentBusStationObject.transform.GetChild(0).transform.position,transform.rotation) as GameObject;
 				waitCustomerClone.transform.parent = currentBusStationObject.transform;
 				(waitCustomerClone.GetComponent<BoxCollider>()).enabled =false;
 			}
