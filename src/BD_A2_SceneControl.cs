@@ -88,7 +88,7 @@ public class BD_A2_SceneControl : MonoBehaviour {
 		
 		myAudioSource = this.GetComponent<AudioSource>();
 		myAudioSource.spatialBlend = 0f;
-		(roadLine as Animator).enabled = false;
+		roadLine.enabled = false;
 		// On a return visit the bus starts already running toward the terminal, skipping the go
 		// button and intro sound.
 		if(BD_GlobalVariable.isReadyToTerminal){
@@ -109,18 +109,18 @@ public class BD_A2_SceneControl : MonoBehaviour {
 			// Needs at least as many entries as there are seats, since each seat reads one by
 			// position.
 			string[] tempResultCutomers = BD_GlobalVariable.customerForA3;
-			int i2 = 0;
+			int seatIndex = 0;
 			foreach(GameObject seat in customer_seats){
 				GameObject spriteGO = seat.transform.GetChild(0).gameObject;
-				GameUtility.ChangeSpriteImage(spriteGO,spriteCustomerIcons,"persone0"+tempResultCutomers[i2]);
+				GameUtility.ChangeSpriteImage(spriteGO,spriteCustomerIcons,"persone0"+tempResultCutomers[seatIndex]);
 				// Zero fade time makes passengers already seated appear instantly.
 				spriteGO.GetComponent<FadeChangeControlForSprite>().fadeInTime = 0;
 				spriteGO.GetComponent<FadeChangeControlForSprite>().FadeIn();
-				i2++;
+				seatIndex++;
 			}
 
 
-			(roadLine as Animator).enabled = true;
+			roadLine.enabled = true;
 			carHasMove = true;
 			carState = CarState.Going;
 			Invoke("CreateLeftHouse",1f);
@@ -135,7 +135,7 @@ public class BD_A2_SceneControl : MonoBehaviour {
 	void CarFisrtGo(){
 		Invoke("CreateLeftHouse",1f);
 		Invoke("CreateRightHouse",1f);
-		(roadLine as Animator).enabled = true;
+		roadLine.enabled = true;
 
 		DriverRoomShake();
 		SteeringRoration();
@@ -184,7 +184,7 @@ public class BD_A2_SceneControl : MonoBehaviour {
 		}else{
 			if(carState == CarState.Stop){
 				carState = CarState.Going;
-				(roadLine as Animator).enabled = true;
+				roadLine.enabled = true;
 				Invoke("CreateLeftHouse",1f);
 				Invoke("CreateRightHouse",1f);
 				// Resumes every HOTween tween paused in CarStop, including the shake and steering
@@ -203,14 +203,14 @@ public class BD_A2_SceneControl : MonoBehaviour {
 
 	}
 	void GoToBD_A3(){
-		int i2 = 0;
+		int keptCount = 0;
 		// Copies names except the one who left, in order, into the list the terminal run reads
 		// back for seat icons.
 		for(int i =0;i<customerNames.Length-1;i++){
 			if(customerNames[i]!=takeOffCustomerId){
-				BD_GlobalVariable.customerForA3[i2] =customerNames[i];
+				BD_GlobalVariable.customerForA3[keptCount] =customerNames[i];
 				print("customerForA3 : "+customerNames[i]);
-				i2++;
+				keptCount++;
 
 			}
 		}
@@ -228,7 +228,7 @@ public class BD_A2_SceneControl : MonoBehaviour {
 			// restarts them.
 			CancelInvoke();
 			IndicatorRorationStop();
-			(roadLine as Animator).enabled = false;
+			roadLine.enabled = false;
 			(btnGo.GetComponent<BoxCollider>()).enabled = false;
 
 		}
@@ -354,8 +354,7 @@ public class BD_A2_SceneControl : MonoBehaviour {
 		FindObjectOfType<SayEncourageForEndGame>().ReadyToScene("BD_Map");
 	}
 	void CreateRightHouse(){
-		Vector3 positionTemp = refPoints_beginR.transform.position;
-		GameObject houseClone = Instantiate(houseObjects[0],positionTemp,transform.rotation)as GameObject;
+		GameObject houseClone = Instantiate(houseObjects[0],refPoints_beginR.transform.position,transform.rotation)as GameObject;
 		int rnd = Random.Range(0,spritehouseObjects.Count);
 		SpriteRenderer houseSpriteRenderer = houseClone.GetComponent<SpriteRenderer>();
 		houseSpriteRenderer.sprite = spritehouseObjects[rnd];
@@ -394,8 +393,7 @@ public class BD_A2_SceneControl : MonoBehaviour {
 			Debug.Log("CustomerTakeOffBus");
 			GameObject waitCustomerObject = waitCustomers.Find (obj => obj.name==customerNameInSeat);
 			if(waitCustomerObject){
-				Vector3 tempPos = currentBusStationObject.transform.GetChild(0).transform.position;
-				GameObject waitCustomerClone = Instantiate(waitCustomerObject,tempPos,transform.rotation) as GameObject;
+				GameObject waitCustomerClone = Instantiate(waitCustomerObject,currentBusStationObject.transform.GetChild(0).transform.position,transform.rotation) as GameObject;
 				waitCustomerClone.transform.parent = currentBusStationObject.transform;
 				(waitCustomerClone.GetComponent<BoxCollider>()).enabled =false;
 			}
