@@ -59,18 +59,18 @@ public class BodyPartsInit : MonoBehaviour
 		// object are only logged, and a later lookup of them throws.
 		foreach(string key in item.Keys)
 		{				
-			GameObject getTarget = GameObject.Find(key.ToString());
+			GameObject getTarget = GameObject.Find(key);
 			if(getTarget)
 			{
-				Debug.Log(key.ToString());		
-				bgTargetObjs.Add(key.ToString(),getTarget);
+				Debug.Log(key);		
+				bgTargetObjs.Add(key,getTarget);
 				getTarget.SetActive(false);
 							
 					
 			}
 			else
 			{
-				Debug.Log("!!-- 没有找到 "+key.ToString()+" 物件--!!");
+				Debug.Log("!!-- 没有找到 "+key+" 物件--!!");
 			}
 						
 			tmpCnt++;
@@ -132,7 +132,7 @@ public class BodyPartsInit : MonoBehaviour
 		Dictionary<string,object> obj_Item = item[target] as Dictionary<string,object>;
 		string isBg = obj_Item["isBg"].ToString();
 		string targetMatchName = obj_Item["target"].ToString();
-		Debug.Log("targetMatchName:"+targetMatchName.ToString());
+		Debug.Log("targetMatchName:"+targetMatchName);
 			
 		// A background part has no draggable piece: it hides its "Disable_Parts" objects, fades
 		// its target in and starts the next round 0.8 s later by itself.
@@ -148,7 +148,7 @@ public class BodyPartsInit : MonoBehaviour
 				{						
 					// GameObject.Find returns only active objects, so each listed part must be
 					// active at this point.
-					GameObject disableObject = GameObject.Find(Disable_Parms_Array[i]) as GameObject;
+					GameObject disableObject = GameObject.Find(Disable_Parms_Array[i]);
 					disableObject.SetActive(false);
 				}
 			}

@@ -90,7 +90,7 @@ public class GameSceneTP_A1 : MonoBehaviour {
 		string resObjJsonString = resObjJson.ToString ();
 		// Config is one flat hashtable; multi-value entries are strings joined with '|'.
 		configData = resObjJsonString.hashtableFromJson();
-		packsGroupCount = (int)int.Parse (configData ["GroupCount"].ToString());
+		packsGroupCount = int.Parse (configData ["GroupCount"].ToString());
 		needToHelpCount = packsGroupCount;
 		notNeedPlace = configData ["NotNeedPlace"].ToString().Split('|');
 

@@ -21,7 +21,7 @@ public class GuiderSoundControl : MonoBehaviour {
         if (clip && GlobalVariable.CanSpeakerAction())
         {
             // Each play adds another AudioSource to this object.
-            AudioSource audio = gameObject.AddComponent<AudioSource>() as AudioSource;
+            AudioSource audio = gameObject.AddComponent<AudioSource>();
             audio.spatialBlend = 0f;
 
             SoundManager.PlaySFX(audio, clip);
@@ -43,7 +43,7 @@ public class GuiderSoundControl : MonoBehaviour {
 			if (clip == null)
 				continue;
 			if (GlobalVariable.CanSpeakerAction()) {
-				AudioSource audio = gameObject.AddComponent<AudioSource> () as AudioSource;
+				AudioSource audio = gameObject.AddComponent<AudioSource> ();
 				audio.spatialBlend = 0;
 
 				SoundManager.PlaySFX(audio, clip);
@@ -59,7 +59,7 @@ public class GuiderSoundControl : MonoBehaviour {
 	{
 		AudioClip clip = (AudioClip)Resources.Load("Sounds/Common/" + keyName);
 		if (clip && GlobalVariable.CanSpeakerAction()) {
-			AudioSource audio = gameObject.AddComponent<AudioSource> () as AudioSource;
+			AudioSource audio = gameObject.AddComponent<AudioSource> ();
 			audio.spatialBlend = 0f;
 
             SoundManager.PlaySFX(audio, clip);
@@ -70,7 +70,7 @@ public class GuiderSoundControl : MonoBehaviour {
 	{
 		AudioClip clip = (AudioClip)Resources.Load(GlobalVariable.soundPath + keyName);
 		if (clip && GlobalVariable.CanSpeakerAction()) {
-			AudioSource audio = gameObject.AddComponent<AudioSource> () as AudioSource;
+			AudioSource audio = gameObject.AddComponent<AudioSource> ();
 			audio.spatialBlend = 0f;
 
             SoundManager.PlaySFXLoop(audio, clip);
@@ -81,7 +81,7 @@ public class GuiderSoundControl : MonoBehaviour {
 	{
 		AudioClip clip = (AudioClip)Resources.Load("Sounds/Common/" + keyName);
 		if (clip && GlobalVariable.CanSpeakerAction()) {
-			AudioSource audio = gameObject.AddComponent<AudioSource> () as AudioSource;
+			AudioSource audio = gameObject.AddComponent<AudioSource> ();
 			audio.spatialBlend = 0f;
 
             SoundManager.PlaySFXLoop(audio, clip);
