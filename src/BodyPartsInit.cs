@@ -143,8 +143,7 @@ public class BodyPartsInit : MonoBehaviour
 			if(Disable_ParmsStr != string.Empty)
 			{
 				string[] Disable_Parms_Array = Disable_ParmsStr.Split("|"[0]);
-				int cnt = Disable_Parms_Array.Length;
-				for(int i = 0 ; i < cnt ; i++)
+				for(int i = 0 ; i < Disable_Parms_Array.Length ; i++)
 				{						
 					// GameObject.Find returns only active objects, so each listed part must be
 					// active at this point.

@@ -219,8 +219,7 @@ public class Truck2Control : MonoBehaviour {
         // original facing.
         if(idx == 2) {
             
-            Vector3 _orgiScale = new Vector3(transform.localScale.x * -1f, transform.localScale.y,transform.localScale.z);
-            gameObject.transform.localScale = _orgiScale;
+            gameObject.transform.localScale = new Vector3(transform.localScale.x * -1f, transform.localScale.y,transform.localScale.z);
             
         }
         
@@ -229,8 +228,7 @@ public class Truck2Control : MonoBehaviour {
         }
         else {
             
-            Vector3 _orgiScale = new Vector3(transform.localScale.x * -1f, transform.localScale.y,transform.localScale.z);
-            gameObject.transform.localScale = _orgiScale;
+            gameObject.transform.localScale = new Vector3(transform.localScale.x * -1f, transform.localScale.y,transform.localScale.z);
 
             
             stones.GetComponent<FadeChangeControl>().FadeOut();
