@@ -39,11 +39,11 @@ public class BlockObjectControl : MonoBehaviour {
 
     void ShowMoveAction()
     {
-        tk2dBaseSprite tmpColor = gameObject.GetComponent<tk2dBaseSprite>();
-        if(tmpColor) {
+        tk2dBaseSprite sprite = gameObject.GetComponent<tk2dBaseSprite>();
+        if(sprite) {
             // Alpha is zeroed before the fade is scheduled so the object stays invisible during
             // delayInTime.
-            tmpColor.color = new Color(tmpColor.color.r, tmpColor.color.g, tmpColor.color.b, 0);
+            sprite.color = new Color(sprite.color.r, sprite.color.g, sprite.color.b, 0);
         } 
 
 
@@ -117,9 +117,9 @@ public class BlockObjectControl : MonoBehaviour {
     /// with the parent.
     /// </summary>
     void ChangeAlphaColor(GameObject g, float value){
-        tk2dBaseSprite tmpColor = g.GetComponent<tk2dBaseSprite>();
-        if(tmpColor) {
-            tmpColor.color = new Color(tmpColor.color.r, tmpColor.color.g, tmpColor.color.b,value);
+        tk2dBaseSprite sprite = g.GetComponent<tk2dBaseSprite>();
+        if(sprite) {
+            sprite.color = new Color(sprite.color.r, sprite.color.g, sprite.color.b,value);
         }        
 
 

@@ -50,9 +50,9 @@ public class BuildingWindowControl : MonoBehaviour
 		role.GetComponent<FadeChangeControl>().FadeOut();
 	}
 	
-	public void ShowBtnWenhao(bool flag)
+	public void ShowBtnWenhao(bool show)
 	{
-		btnWenhao.SetActive(flag);
+		btnWenhao.SetActive(show);
 	}
 	
 	public void ShowCheif()

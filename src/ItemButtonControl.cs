@@ -35,7 +35,7 @@ public class ItemButtonControl : MonoBehaviour {
 	private tk2dFontData tk2dFontCD;
 	private string imgName = string.Empty;
 	private string soundEffect = string.Empty;
-	private AudioSource ac;
+	private AudioSource nameSoundSource;
 	
 	void Start () {
 		// This local hides the gameContrlObj field, so the field stays null.
@@ -155,16 +155,16 @@ public class ItemButtonControl : MonoBehaviour {
 			if(guiderSoundContrl) guiderSoundContrl.PlayCommonSound("touchMap");
 		} else {
 			Debug.Log (GlobalVariable.soundPath + soundName);
-			AudioClip ac = (AudioClip)Resources.Load(GlobalVariable.soundPath + soundName);
-			if(ac && GlobalVariable.CanSpeakerAction()) {
+			AudioClip clip = (AudioClip)Resources.Load(GlobalVariable.soundPath + soundName);
+			if(clip && GlobalVariable.CanSpeakerAction()) {
 				// A new clip starts only when none has played yet or the last one has finished, so
 				// names don't overlap.
-				if(this.ac == null) {
-					this.ac = SoundManager.PlaySFX(ac, false);
+				if(nameSoundSource == null) {
+					nameSoundSource = SoundManager.PlaySFX(clip, false);
 				}
 				
-				if(this.ac && this.ac.isPlaying == false) {
-					this.ac = SoundManager.PlaySFX(ac, false);
+				if(nameSoundSource && nameSoundSource.isPlaying == false) {
+					nameSoundSource = SoundManager.PlaySFX(clip, false);
 				}
 			}
 		}

@@ -27,7 +27,7 @@ public class Truck2Control : MonoBehaviour {
         BackToHome
     };
 
-    private truckState ts;
+    private truckState state;
 
 
     // Use this for initialization
@@ -35,7 +35,7 @@ public class Truck2Control : MonoBehaviour {
 
         orgiPos = gameObject.transform.position; 
 
-        ts = truckState.StandBy;
+        state = truckState.StandBy;
 	}
 	
 	// Update is called once per frame
@@ -107,7 +107,7 @@ public class Truck2Control : MonoBehaviour {
 
     public void MoveToFirstPoint()
     {
-        ts = truckState.StandBy;
+        state = truckState.StandBy;
 
         // The opening drive goes to refPoints[1] and does not visit index 0; idx is set to 1 only
         // on arrival.
@@ -142,14 +142,14 @@ public class Truck2Control : MonoBehaviour {
 
         // A first tap in StandBy starts the job from index 2; a tap after unloading starts the
         // return. canClick is cleared in each case so only one tap counts.
-        if(canClick && ts == truckState.StandBy) {
+        if(canClick && state == truckState.StandBy) {
             idx = 2;
             canClick = false;
             MoveToPoint();
-            ts = truckState.BeginJob;
+            state = truckState.BeginJob;
         }
 
-        if(canClick && ts == truckState.StopToTarget) {
+        if(canClick && state == truckState.StopToTarget) {
             
             // The prompt is numbered from 1 while jobIdx counts from 0, so jobIdx 0 plays
             // "fullJob1".
@@ -160,7 +160,7 @@ public class Truck2Control : MonoBehaviour {
             idx = refPoints.Length - 2 ;
             canClick = false;
             MoveBackToPoint();
-            ts = truckState.BackToHome;
+            state = truckState.BackToHome;
 
         }
     }
@@ -175,7 +175,7 @@ public class Truck2Control : MonoBehaviour {
     }
 
     public void ReadyMoveBack() {
-        ts = truckState.StopToTarget;
+        state = truckState.StopToTarget;
         canClick = true;
     }
 
