@@ -104,15 +104,15 @@ public class GameSceneTP_D3: MonoBehaviour
 		// An empty path skips the praise clip and goes straight to the end clip.
 		if(goodSoundPath != string.Empty)
 		{
-			AudioClip clip1 = Resources.Load(goodSoundPath) as AudioClip;
-			GetComponent<AudioSource>().PlayOneShot(clip1);
-			yield return new WaitForSeconds(clip1.length);
+			AudioClip goodClip = Resources.Load(goodSoundPath) as AudioClip;
+			GetComponent<AudioSource>().PlayOneShot(goodClip);
+			yield return new WaitForSeconds(goodClip.length);
 		}
 
-		AudioClip clip2 = Resources.Load("Sounds/Construction/403-end") as AudioClip;
-		GetComponent<AudioSource>().PlayOneShot(clip2);
+		AudioClip endClip = Resources.Load("Sounds/Construction/403-end") as AudioClip;
+		GetComponent<AudioSource>().PlayOneShot(endClip);
 		
-		yield return new WaitForSeconds(clip2.length);
+		yield return new WaitForSeconds(endClip.length);
 
 		StartCoroutine(NextToLevel());
 	}

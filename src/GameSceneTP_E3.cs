@@ -308,13 +308,13 @@ public class GameSceneTP_E3: MonoBehaviour
 	{
 		yield return new WaitForSeconds(2f);
 		
-		AudioClip clip1 = Resources.Load("Sounds/AirPlane/503-end") as AudioClip;
-		GetComponent<AudioSource>().PlayOneShot(clip1);
+		AudioClip endClip = Resources.Load("Sounds/AirPlane/503-end") as AudioClip;
+		GetComponent<AudioSource>().PlayOneShot(endClip);
 		
-		yield return new WaitForSeconds(clip1.length);
+		yield return new WaitForSeconds(endClip.length);
 
-		AudioClip clip2 = Resources.Load("Sounds/AirPlane/planeTakeOff") as AudioClip;
-		GetComponent<AudioSource>().PlayOneShot(clip2);
+		AudioClip takeOffClip = Resources.Load("Sounds/AirPlane/planeTakeOff") as AudioClip;
+		GetComponent<AudioSource>().PlayOneShot(takeOffClip);
 		
 		StartCoroutine(FinishGame());
 	}

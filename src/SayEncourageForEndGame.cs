@@ -38,18 +38,18 @@ public class SayEncourageForEndGame : MonoBehaviour
 		// clip's length, plus delayTimeGoNextScene + 1.2 s (with defaults, 0.5 + 1.2 = 1.7 s).
 		yield return new WaitForSeconds(0.2f);
 		if (needSayGoodSoud) {
-			AudioClip clip1 = (AudioClip)Resources.Load (goodSoundPath);
-			audioSource.PlayOneShot (clip1);
+			AudioClip goodClip = (AudioClip)Resources.Load (goodSoundPath);
+			audioSource.PlayOneShot (goodClip);
 			// Waiting for the clip length keeps the next sound from overlapping this one; a
-			// missing resource makes clip1 null and this line throws.
-			yield return new WaitForSeconds (clip1.length + 0.3f);
+			// missing resource makes goodClip null and this line throws.
+			yield return new WaitForSeconds (goodClip.length + 0.3f);
 		}
 
 		if (finishGameSounds.Length > 0) {
 			for (int i = 0; i < finishGameSounds.Length; i++) {
-				AudioClip clip2 = finishGameSounds [i];
-				audioSource.PlayOneShot (clip2);
-				yield return new WaitForSeconds (clip2.length);
+				AudioClip finishClip = finishGameSounds [i];
+				audioSource.PlayOneShot (finishClip);
+				yield return new WaitForSeconds (finishClip.length);
 			}
 		}
 		if (adsContrl) {
@@ -88,9 +88,9 @@ public class SayEncourageForEndGame : MonoBehaviour
 
 		yield return new WaitForSeconds(0.2f);
 		
-		AudioClip clip1 =	(AudioClip)Resources.Load(goodSoundPath);
-		audioSource.PlayOneShot (clip1);
-		yield return new WaitForSeconds(clip1.length + 0.3f);
+		AudioClip goodClip =	(AudioClip)Resources.Load(goodSoundPath);
+		audioSource.PlayOneShot (goodClip);
+		yield return new WaitForSeconds(goodClip.length + 0.3f);
 
 		if (adsContrl) {
 			adsContrl.DestroyNormalAd ();
@@ -113,16 +113,16 @@ public class SayEncourageForEndGame : MonoBehaviour
 		string goodSoundPath = GlobalVariable.GetGoodSoundPath();
 		yield return new WaitForSeconds(0.2f);
 		if (needSayGoodSoud) {
-			AudioClip clip1 = (AudioClip)Resources.Load (goodSoundPath);
-			audioSource.PlayOneShot (clip1);
-			yield return new WaitForSeconds (clip1.length + 0.3f);
+			AudioClip goodClip = (AudioClip)Resources.Load (goodSoundPath);
+			audioSource.PlayOneShot (goodClip);
+			yield return new WaitForSeconds (goodClip.length + 0.3f);
 		}
 		
 		if (finishGameSounds.Length > 0) {
 			for (int i = 0; i < finishGameSounds.Length; i++) {
-				AudioClip clip2 = finishGameSounds [i];
-				audioSource.PlayOneShot (clip2);
-				yield return new WaitForSeconds (clip2.length);
+				AudioClip finishClip = finishGameSounds [i];
+				audioSource.PlayOneShot (finishClip);
+				yield return new WaitForSeconds (finishClip.length);
 			}
 		}
 		if (adsContrl) {
