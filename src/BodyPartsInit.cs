@@ -20,7 +20,7 @@ public class BodyPartsInit : MonoBehaviour
 	public string soundPathFolder;
 	private int currentItemCount;
 	public List<Sprite> spriteGroup1 = new List<Sprite>();
-	private GameObject obj;
+	private GameObject partObj;
 	public string configDataName = string.Empty;
 	private int itemNum;
 	private Dictionary<string,object> item;
@@ -176,9 +176,9 @@ public class BodyPartsInit : MonoBehaviour
 			
 			bgTargetObjs[targetMatchName].SetActive(true);
 
-			obj = Instantiate(bodyPart_Prefab, refPoint[pos].transform.position, transform.rotation) as GameObject;
+			partObj = Instantiate(bodyPart_Prefab, refPoint[pos].transform.position, transform.rotation) as GameObject;
 
-			SelectPartControl selectPartControl = obj.GetComponent<SelectPartControl> ();
+			SelectPartControl selectPartControl = partObj.GetComponent<SelectPartControl> ();
 			if (selectPartControl)
 			{				
 				Debug.Log("名字:"+tmp_text);
@@ -216,7 +216,7 @@ public class BodyPartsInit : MonoBehaviour
 				
 				selectPartControl.animationName = tmp_animation;
 			} 			
-			obj.transform.parent = partPanel.transform;
+			partObj.transform.parent = partPanel.transform;
  		}
 	}
 

@@ -257,9 +257,9 @@ public class GameSceneTP_C3: MonoBehaviour
 	{
 		Vector3 currentPosition = refPointsTrees_begin[0].transform.position;
 		
-		GameObject obj = Instantiate (trees[0], currentPosition,this.transform.rotation) as GameObject;
-		obj.transform.parent = raceCars.transform;
-		RoadTreeContrl objContrl = obj.GetComponent<RoadTreeContrl>();
+		GameObject tree = Instantiate (trees[0], currentPosition,this.transform.rotation) as GameObject;
+		tree.transform.parent = raceCars.transform;
+		RoadTreeContrl objContrl = tree.GetComponent<RoadTreeContrl>();
 
 		// At needSpeed 8 this gives 4 seconds, at 12 it gives 2 and at 5 it gives 5.5, so faster
 		// speeds move trees more quickly.
@@ -273,9 +273,9 @@ public class GameSceneTP_C3: MonoBehaviour
 	{
 		Vector3 currentPosition = refPointsTrees_begin[1].transform.position;
 		
-		GameObject obj = Instantiate (trees[1], currentPosition,this.transform.rotation) as GameObject;
-		obj.transform.parent = raceCars.transform;
-		RoadTreeContrl objContrl = obj.GetComponent<RoadTreeContrl>();
+		GameObject tree = Instantiate (trees[1], currentPosition,this.transform.rotation) as GameObject;
+		tree.transform.parent = raceCars.transform;
+		RoadTreeContrl objContrl = tree.GetComponent<RoadTreeContrl>();
 
 		objContrl.moveTime = 4 - (4 * needSpeed/standerSpeed - 4);
 		objContrl.scaleTime = 4 - (4 * needSpeed/standerSpeed - 4);
@@ -293,8 +293,8 @@ public class GameSceneTP_C3: MonoBehaviour
 
 		Vector3 currentPosition = refPoints_begin[orgiObjectIdx].transform.position;
 		
-		GameObject obj = Instantiate (blockObjects[blockIdx], currentPosition,this.transform.rotation) as GameObject;
-		obj.transform.parent = raceCars.transform;
+		GameObject block = Instantiate (blockObjects[blockIdx], currentPosition,this.transform.rotation) as GameObject;
+		block.transform.parent = raceCars.transform;
 
 		// Lane indexes 0, 1 and 2 map to L, C and R; any other index stays L.
 		string lr = "L";
@@ -305,7 +305,7 @@ public class GameSceneTP_C3: MonoBehaviour
 		if(orgiObjectIdx == 2)
 			lr = "R";
 
-		BlockObjectControl objContrl = obj.GetComponent<BlockObjectControl>();
+		BlockObjectControl objContrl = block.GetComponent<BlockObjectControl>();
 
 		string objName = "blockCar";
 		float moveTime = 5;
@@ -337,7 +337,7 @@ public class GameSceneTP_C3: MonoBehaviour
 		}
 
 
-		obj.name = objName;
+		block.name = objName;
 		objContrl.moveTime = moveTime;
 		objContrl.moveDelayTime = moveDelayTime;
 		objContrl.scaleTime = scaleTime;

@@ -327,8 +327,8 @@ public class GameSceneTP_E3: MonoBehaviour
 	void CreateRainParticle()
 	{
 		Debug.Log("CreateParticle");
-		GameObject obj = Instantiate (particlePrefabs[0], this.transform.position,this.transform.rotation) as GameObject;
-		Destroy(obj, 6);
+		GameObject particle = Instantiate (particlePrefabs[0], this.transform.position,this.transform.rotation) as GameObject;
+		Destroy(particle, 6);
 	}
 
 }

@@ -260,9 +260,9 @@ public class RaceCarControl : MonoBehaviour {
     void AwartGiftAction(int idx){
         // The effect is parented to the car so it follows the car, raised 0.3 units above its
         // centre.
-        GameObject obj = CFX_SpawnSystem.GetNextObject(particlePrefbs[idx], true);
-        obj.transform.parent = gameObject.transform;
-        obj.transform.position = new Vector3(transform.position.x, transform.position.y + 0.3f, transform.position.z);
+        GameObject effect = CFX_SpawnSystem.GetNextObject(particlePrefbs[idx], true);
+        effect.transform.parent = gameObject.transform;
+        effect.transform.position = new Vector3(transform.position.x, transform.position.y + 0.3f, transform.position.z);
         
     }
     
