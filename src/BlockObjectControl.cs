@@ -82,23 +82,23 @@ public class BlockObjectControl : MonoBehaviour {
     /// </summary>
     void BeginMoveAndScale()
     {
-        TweenParms tweenParm = new TweenParms();
-        tweenParm.Prop("position", endPosition);
-        tweenParm.AutoKill(true); 
-        tweenParm.Ease(EaseType.Linear);
-        tweenParm.Loops(1, LoopType.Yoyo);
-        tweenParm.Delay(moveDelayTime);
-        tweenParm.OnComplete(MoveAndScaleComplete);
-        HOTween.To (transform, moveTime, tweenParm);
+        TweenParms moveParm = new TweenParms();
+        moveParm.Prop("position", endPosition);
+        moveParm.AutoKill(true); 
+        moveParm.Ease(EaseType.Linear);
+        moveParm.Loops(1, LoopType.Yoyo);
+        moveParm.Delay(moveDelayTime);
+        moveParm.OnComplete(MoveAndScaleComplete);
+        HOTween.To (transform, moveTime, moveParm);
 
-        TweenParms tweenParm2 = new TweenParms();
-        tweenParm2.Prop("localScale", new Vector3(1.5f, 1.5f, 1.5f));
-        tweenParm2.AutoKill(true);  
-        tweenParm2.Ease(EaseType.Linear);
-        tweenParm2.Loops(1, LoopType.Yoyo);
-        tweenParm2.Delay(scaleDelayTime);
+        TweenParms scaleParm = new TweenParms();
+        scaleParm.Prop("localScale", new Vector3(1.5f, 1.5f, 1.5f));
+        scaleParm.AutoKill(true);  
+        scaleParm.Ease(EaseType.Linear);
+        scaleParm.Loops(1, LoopType.Yoyo);
+        scaleParm.Delay(scaleDelayTime);
         // If moveTime plus its delay ends first, the object is destroyed before the scale finishes.
-        HOTween.To (transform, scaleTime, tweenParm2);
+        HOTween.To (transform, scaleTime, scaleParm);
     }
 
     void MoveAndScaleComplete()

@@ -150,7 +150,7 @@ public class GameSceneTP_C3: MonoBehaviour
 	{
 		// Moves the finish line 9 units down over 2 seconds, and its completion leads on to the
 		// next level.
-		var tp=new TweenParms()
+		var moveParms=new TweenParms()
 		  .AutoKill(true)
 		.Prop("position",new Vector3(finishLine.position.x,finishLine.position.y - 9,finishLine.position.z))
 		  .Ease(EaseType.Linear)
@@ -158,15 +158,15 @@ public class GameSceneTP_C3: MonoBehaviour
 		  .Delay(0)
 		  .OnComplete(FinishLineGame);
 			
-		HOTween.To(finishLine, 2,tp);
+		HOTween.To(finishLine, 2,moveParms);
 		
-		var tp2 = new TweenParms()
+		var scaleParms = new TweenParms()
 		  .AutoKill(true)
 		  .Prop("localScale",new Vector3(2.4f,2.4f,2.4f))
 		  .Ease(EaseType.Linear)
 		  .Loops(1, LoopType.Yoyo);
 		
-		HOTween.To(finishLine, 2,tp2);
+		HOTween.To(finishLine, 2,scaleParms);
 		
 		PlaySound("Sounds/RaceCar/303-end");
 	}

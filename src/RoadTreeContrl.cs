@@ -31,24 +31,24 @@ public class RoadTreeContrl : MonoBehaviour {
     void BeginMoveAndScale()
     {
 
-        TweenParms tweenParm = new TweenParms();
-        tweenParm.AutoKill(true); 
+        TweenParms moveParm = new TweenParms();
+        moveParm.AutoKill(true); 
         // Requires a HOPath component on the same object; without one, GetComponent returns null
         // and the call throws.
-        tweenParm.Prop("position", GetComponent<HOPath>().MakePlugVector3Path());
-        tweenParm.Ease(EaseType.Linear);
-        tweenParm.Loops(1, LoopType.Yoyo);
-        tweenParm.Delay(moveDelayTime);
-        tweenParm.OnComplete(MoveAndScaleComplete);
-        HOTween.To (transform, moveTime, tweenParm);
+        moveParm.Prop("position", GetComponent<HOPath>().MakePlugVector3Path());
+        moveParm.Ease(EaseType.Linear);
+        moveParm.Loops(1, LoopType.Yoyo);
+        moveParm.Delay(moveDelayTime);
+        moveParm.OnComplete(MoveAndScaleComplete);
+        HOTween.To (transform, moveTime, moveParm);
         
-        TweenParms tweenParm2 = new TweenParms();
-        tweenParm2.AutoKill(true); 
-        tweenParm2.Prop("localScale", new Vector3(1.1f, 1.1f, 1.1f));
-        tweenParm2.Ease(EaseType.Linear);
-        tweenParm2.Loops(1, LoopType.Yoyo);
-        tweenParm2.Delay(scaleDelayTime);
-        HOTween.To (transform, scaleTime, tweenParm2);
+        TweenParms scaleParm = new TweenParms();
+        scaleParm.AutoKill(true); 
+        scaleParm.Prop("localScale", new Vector3(1.1f, 1.1f, 1.1f));
+        scaleParm.Ease(EaseType.Linear);
+        scaleParm.Loops(1, LoopType.Yoyo);
+        scaleParm.Delay(scaleDelayTime);
+        HOTween.To (transform, scaleTime, scaleParm);
     }
 
     void MoveAndScaleComplete()
