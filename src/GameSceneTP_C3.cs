@@ -215,7 +215,7 @@ public class GameSceneTP_C3: MonoBehaviour
 		animRoad3.ClipFps = 0;
 		animRoad4.ClipFps = 0;
 
-		needSpeed = 8f;
+		needSpeed = standerSpeed;
 		raceCarContrl.PlayAnim();
 
 		// Obstacles start 3 seconds after the race begins, then reschedule themselves.
