@@ -59,12 +59,12 @@ public class BodyPartsInit : MonoBehaviour
 		// object are only logged, and a later lookup of them throws.
 		foreach(string key in item.Keys)
 		{				
-			GameObject getTarget = GameObject.Find(key);
-			if(getTarget)
+			GameObject targetObj = GameObject.Find(key);
+			if(targetObj)
 			{
 				Debug.Log(key);		
-				bgTargetObjs.Add(key,getTarget);
-				getTarget.SetActive(false);
+				bgTargetObjs.Add(key,targetObj);
+				targetObj.SetActive(false);
 							
 					
 			}
