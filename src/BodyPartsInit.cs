@@ -20,7 +20,7 @@ public class BodyPartsInit : MonoBehaviour
 	public string soundPathFolder;
 	private int currentItemCount;
 	public List<Sprite> spriteGroup1 = new List<Sprite>();
-	private GameObject obj;
+	private GameObject partObj;
 	public string configDataName = string.Empty;
 	private int itemNum;
 	private Dictionary<string,object> item;
@@ -59,18 +59,18 @@ public class BodyPartsInit : MonoBehaviour
 		// object are only logged, and a later lookup of them throws.
 		foreach(string key in item.Keys)
 		{				
-			GameObject getTarget = GameObject.Find(key.ToString());
-			if(getTarget)
+			GameObject targetObj = GameObject.Find(key);
+			if(targetObj)
 			{
-				Debug.Log(key.ToString());		
-				bgTargetObjs.Add(key.ToString(),getTarget);
-				getTarget.SetActive(false);
+				Debug.Log(key);		
+				bgTargetObjs.Add(key,targetObj);
+				targetObj.SetActive(false);
 							
 					
 			}
 			else
 			{
-				Debug.Log("!!-- 没有找到 "+key.ToString()+" 物件--!!");
+				Debug.Log("!!-- 没有找到 "+key+" 物件--!!");
 			}
 						
 			tmpCnt++;
@@ -132,7 +132,7 @@ public class BodyPartsInit : MonoBehaviour
 		Dictionary<string,object> obj_Item = item[target] as Dictionary<string,object>;
 		string isBg = obj_Item["isBg"].ToString();
 		string targetMatchName = obj_Item["target"].ToString();
-		Debug.Log("targetMatchName:"+targetMatchName.ToString());
+		Debug.Log("targetMatchName:"+targetMatchName);
 			
 		// A background part has no draggable piece: it hides its "Disable_Parts" objects, fades
 		// its target in and starts the next round 0.8 s later by itself.
@@ -143,12 +143,11 @@ public class BodyPartsInit : MonoBehaviour
 			if(Disable_ParmsStr != string.Empty)
 			{
 				string[] Disable_Parms_Array = Disable_ParmsStr.Split("|"[0]);
-				int cnt = Disable_Parms_Array.Length;
-				for(int i = 0 ; i < cnt ; i++)
+				for(int i = 0 ; i < Disable_Parms_Array.Length ; i++)
 				{						
 					// GameObject.Find returns only active objects, so each listed part must be
 					// active at this point.
-					GameObject disableObject = GameObject.Find(Disable_Parms_Array[i]) as GameObject;
+					GameObject disableObject = GameObject.Find(Disable_Parms_Array[i]);
 					disableObject.SetActive(false);
 				}
 			}
@@ -177,9 +176,9 @@ public class BodyPartsInit : MonoBehaviour
 			
 			bgTargetObjs[targetMatchName].SetActive(true);
 
-			obj = Instantiate(bodyPart_Prefab, refPoint[pos].transform.position, transform.rotation) as GameObject;
+			partObj = Instantiate(bodyPart_Prefab, refPoint[pos].transform.position, transform.rotation) as GameObject;
 
-			SelectPartControl selectPartControl = obj.GetComponent<SelectPartControl> ();
+			SelectPartControl selectPartControl = partObj.GetComponent<SelectPartControl> ();
 			if (selectPartControl)
 			{				
 				Debug.Log("名字:"+tmp_text);
@@ -217,7 +216,7 @@ public class BodyPartsInit : MonoBehaviour
 				
 				selectPartControl.animationName = tmp_animation;
 			} 			
-			obj.transform.parent = partPanel.transform;
+			partObj.transform.parent = partPanel.transform;
  		}
 	}
 
